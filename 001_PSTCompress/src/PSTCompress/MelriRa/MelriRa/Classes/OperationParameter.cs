@@ -1,0 +1,14 @@
+namespace RalvoVik.Classes
+{
+    public static class OperationParam
+    {
+        public enum ExportAs
+        {
+            PST_WithOutlook,
+            PST_WithoutOutlook,
+            EML,
+            MSG,
+            PDF
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace RalvoVik.Classes
+{
+    static class RdrWriXMlAttributes
+    {
+        internal static string Name = "Name";
+        internal static string Extensions = "Extensions";
+        internal static string Dll = "Dll";
+        internal static string ClassName = "ClassName";
+        internal static string Version = "Version";
+    }
+}
