@@ -23,7 +23,7 @@ namespace RalvoVik
         private string CLASS_NAME = "MainForm";
         private bool m_IsDemoVersion = false;
 
-        public static log4net.ILog m_objLogFile;
+        public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("MainForm");
         public bool TabStatus = false;
         bool m_folderprocess;
         public bool FlowDone = false;

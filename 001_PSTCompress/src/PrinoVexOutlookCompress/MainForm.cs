@@ -15,10 +15,7 @@ using TORTEZA.ReaderManager;
 using TORTEZA.ReportManager;
 using TORTEZA.WriterManager;
 using SysFramework.Tools;
-using SysStartUpHelper.Classes;
 using RalvoVik.Classes;
-using RalvoVik.CommonClasses;
-using RalvoVik.presenter;
 using RalvoVik.View;
 
 namespace RalvoVik
@@ -305,6 +302,12 @@ namespace RalvoVik
             {
 
             }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ProcessTempPath(string p_strTempPath)
+        {
+            m_objMainFormPresenter.m_objBatchOSTManager.m_objWriterManager.ProcessTempPath(p_strTempPath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using log4net;
 using RalvoVik.Presenter;
 using SysFramework;
-using SysFramework.Messaging;
 using SysFramework.Tools;
 using SysStartUpHelper;
 using RalvoVik.Classes;
@@ -238,6 +237,24 @@ namespace RalvoVik
                 m_objLogFile.Error("MainForm Class -> checkPrerequisiteToolStripMenuItem_Click() :: " + exp.Message);
                 m_objLogFile.Error("Stack Strace :: " + exp.StackTrace);
             }
+        }
+
+        //-----------------------------------------------------------------------------------
+        //Purpose : checks what the program needs, shows it and records the check in Prerequisite.txt
+        //Param   : p_fromMenu - true when asked from the Help menu; the first start skips a recorded check
+        //-----------------------------------------------------------------------------------
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void checkRequisition(bool p_fromMenu)
+        {
+            string SampleFilePath = Application.StartupPath + "\\Prerequisite.txt";
+            if (!p_fromMenu && File.Exists(SampleFilePath))
+                return;
+
+            int outlookVersion = m_objMainFormPresenter.m_objBatchOSTManager.m_objWriterManager.GetOutlookVersion();
+            string result = ".NET Framework 4.8 : Installed" + Environment.NewLine
+                + "Microsoft Outlook (needed for Outlook mode only) : " + (outlookVersion == 1000 ? "Not installed" : "Outlook " + outlookVersion);
+            File.WriteAllText(SampleFilePath, DateTime.Now + Environment.NewLine + result);
+            SysUtil.ShowAlert(MessageClass.strAppTitle, "Prerequisite check" + Environment.NewLine + result, Choice.OK, IconType.Information);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -629,6 +646,13 @@ namespace RalvoVik
         {
             m_folderprocess = false;
             pictureBox1.Visible = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void f_objBagW_DoWork(object sender, DoWorkEventArgs e)
+        {
+            m_folderprocess = true;
+            m_objMainFormPresenter.m_objBatchOSTManager.MergeJoin();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

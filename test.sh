@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# Installs what a new Debian machine lacks, builds everything and runs all tests.
+set -euo pipefail
+cd "$(dirname "$0")"
+need=""
+for p in mono-devel libgdiplus xvfb xauth wkhtmltopdf; do
+  dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
+done
+if [ -n "$need" ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+fi
+dotnet build PSTCompress.slnx -nologo -v q
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+set +e
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/PSTCompress.Tests/bin/Debug/net48/PSTCompress.Tests.dll -noshadow -parallel none | tee /tmp/xunit-output.txt
+rc=${PIPESTATUS[0]}
+set -e
+summary=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' /tmp/xunit-output.txt | tail -1)
+if [ -n "$summary" ]; then
+  read -r total errors failed skipped < <(echo "$summary" | grep -Eo '[0-9]+' | tr '\n' ' ')
+  echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+fi
+exit $rc
