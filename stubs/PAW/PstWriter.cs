@@ -64,7 +64,7 @@ namespace PAW
             string path = RelativePath(p_objFolder);
             if (path.Length == 0)
                 return false;
-            EnsureFolder(path, p_objFolder.m_FolderType);
+            EnsureFolder(path, p_objFolder.m_FolderType).SetAttributeValue("Type", p_objFolder.m_FolderType.ToString());
             m_addedFolders.Add(path);
             return Save();
         }
@@ -78,7 +78,7 @@ namespace PAW
             ItemInfo info = new ItemInfo();
             info.Type = TypeOf(item);
             info.Subject = item is DistListItem ? ((DistListItem)item).DLName : item.Subject;
-            info.FolderPath = p_objFolder != null ? p_objFolder.m_folderPath : item.FolderPath ?? "";
+            info.FolderPath = (p_objFolder != null ? p_objFolder.m_folderPath : item.FolderPath) ?? "";
             Mail mail = item as Mail;
             if (mail != null)
                 info.EmlPath = mail.m_strEMLFilePath;

@@ -69,7 +69,7 @@ namespace StandInPst
         {
             Type type = p_item.GetType();
             XElement element = new XElement(type.Name);
-            foreach (PropertyInfo property in type.GetProperties())
+            foreach (PropertyInfo property in PropertiesBaseFirst(type))
             {
                 if (!IsStored(property))
                     continue;
@@ -93,6 +93,16 @@ namespace StandInPst
             foreach (Attachment attachment in p_item.Attachments)
                 element.Add(WriteAttachment(attachment));
             return element;
+        }
+
+        // Subject (declared on the base class) first, then the class's own properties.
+        private static List<PropertyInfo> PropertiesBaseFirst(Type p_type)
+        {
+            List<PropertyInfo> properties = new List<PropertyInfo>();
+            if (p_type.BaseType != null && p_type.BaseType != typeof(object))
+                properties.AddRange(PropertiesBaseFirst(p_type.BaseType));
+            properties.AddRange(p_type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly));
+            return properties;
         }
 
         private static Attachment ReadAttachment(XElement p_element)

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace TORTEZA.WriterManager
 {
@@ -47,7 +48,16 @@ namespace TORTEZA
                 p_dllPath = p_dllPath.Replace('\\', Path.DirectorySeparatorChar);
             Assembly assembly = Assembly.LoadFrom(p_dllPath);
             Type type = assembly.GetType(p_className, true);
-            return Activator.CreateInstance(type, p_args);
+            try
+            {
+                return Activator.CreateInstance(type, p_args);
+            }
+            catch (TargetInvocationException ex) when (ex.InnerException != null)
+            {
+                // Hand on the plug-in's own error (e.g. "The file is not in PST format").
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
         }
     }
 }

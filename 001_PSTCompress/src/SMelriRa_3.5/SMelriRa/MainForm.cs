@@ -414,6 +414,7 @@ namespace RalvoVik
 
                 else
                 {
+                    m_DestinationPath = txtdestMergeNew.Text;
                     sysSplitPSTChkb.Enabled = true;
                     m_OutlookProfName = "";
                     if (chbExludeDelItems.Checked == true)
