@@ -77,7 +77,11 @@ namespace PAW
 
             ItemInfo info = new ItemInfo();
             info.Type = TypeOf(item);
-            info.Subject = item is DistListItem ? ((DistListItem)item).DLName : item.Subject;
+            info.Subject = item.Subject;
+            if (string.IsNullOrEmpty(info.Subject) && item is DistListItem)
+                info.Subject = ((DistListItem)item).DLName;
+            if (string.IsNullOrEmpty(info.Subject) && item is ContactItem)
+                info.Subject = ((ContactItem)item).FullName;
             info.FolderPath = (p_objFolder != null ? p_objFolder.m_folderPath : item.FolderPath) ?? "";
             Mail mail = item as Mail;
             if (mail != null)

@@ -813,8 +813,8 @@ namespace RalvoVik.Model
                     UserInput.m_MailBoxName = objMailbox.m_strMailboxName;
                     objTreeNode.Name = objMailbox.m_objMailboxID.m_strMailboxID;
                     objTreeNode.Tag = objTag;
-                    objTreeNode.Checked = true;
                     Root.Nodes.Add(objTreeNode);
+                    objTreeNode.Checked = true;
                     m_objMainForm.tveFolderList.Nodes[0].Expand();
                     m_objMainForm.tveFolderList.Nodes[0].ExpandAll();
                 }
@@ -988,7 +988,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 3)
@@ -998,7 +997,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 4)
@@ -1008,7 +1006,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 5)
@@ -1018,7 +1015,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 6)
@@ -1028,7 +1024,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 7)
@@ -1038,7 +1033,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 8)
@@ -1048,7 +1042,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 9)
@@ -1058,7 +1051,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else if (rootNodeTree.Length == 10)
@@ -1068,7 +1060,6 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                             else
@@ -1078,11 +1069,11 @@ namespace RalvoVik.Model
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
                                 objTreeNode.ImageKey = m_objMainForm.imlTreeIconss.Images.Keys[0].ToString();
-                                objTreeNode.Checked = true;
                                 root.Nodes.Add(objTreeNode);
                             }
                         }
 
+                        objTreeNode.Checked = true;
                         m_objMainForm.tveFolderList.Nodes[0].ExpandAll();
                     }
                 }
@@ -3212,7 +3203,7 @@ namespace RalvoVik.Model
                     {
                         try
                         {
-                            flag = m_objReaderManager.m_objIReader2.StopProcess();
+                            flag = m_objReaderManager.StopReaderProcess();
                             m_ISResult = flag;
                             m_iPercentage = 100;
                             m_iPercentage = 0;
@@ -3232,7 +3223,7 @@ namespace RalvoVik.Model
                             
                             if (m_objMainForm.radioButtonRemoveAttachments.Checked)
                             {
-                                m_objMainForm.dataGridView_DisplayExport.Rows[f_Index].Cells[5].Value = "Stopped";
+                                m_objMainForm.dataGridView_ExportDisplyReport.Rows[fileCount].Cells[5].Value = "Stopped";
                             }
                             
                             if (ExportReport != null)
@@ -3603,16 +3594,8 @@ namespace RalvoVik.Model
 
             try
             {
-                if (m_objMainForm.radioButtonRemoveAttachments.Checked)
-                {
-                    m_bIsMerge = true;
-                    m_bJoin = true;
-                }
-
-                if (m_objMainForm.radioButtonExtractAndSaveAttachmens.Checked)
-                {
-                    m_bIsMerge = true;
-                }
+                m_objWriterManager.m_bIsMerge = true;
+                m_objWriterManager.m_bJoin = m_objMainForm.radioButtonRemoveAttachments.Checked;
 
 
                 filePath.Clear();
@@ -3684,6 +3667,7 @@ namespace RalvoVik.Model
 
             int f_cnt = filePath.Count;
             
+            m_ProcessStopped = false;
             m_destinationPath = m_objMainForm.m_DestinationPath;
             String FolderW = m_destinationPath + "\\PrinoVex PST Compress";
 
@@ -3740,6 +3724,8 @@ namespace RalvoVik.Model
                 {
                     foreach (string s in filePath)
                     {
+                        if (m_ProcessStopped)
+                            break;
                         currentPath = Path.GetFileName(s);
                         m_objMainForm.CountAttachment = 0;
                         m_objReaderManager.ReaderList.TryGetValue(s, out objIReader2);
@@ -3817,7 +3803,7 @@ namespace RalvoVik.Model
 
                                 m_FolderList.TryGetValue(item, out FolderObj);
 
-                                if (FolderObj != null && !item.Equals(p) && item.Contains(p))
+                                if (FolderObj != null && !item.Equals(p) && item.StartsWith(p + "\\"))
                                 {
                                     m_JoinedFolderCount++;
 
