@@ -149,5 +149,25 @@ namespace PSTCompress.Tests
                 Assert.Equal(15, Read(Path.Combine(w.Folder, "PrinoVex PST Compress(1)", "big.pst")).Descendants("Mail").Count());
             }
         }
+    
+        [Fact]
+        public void StopAsksThenStopsTheRunAndMarksItStopped()
+        {
+            using (var w = new Wizard())
+            {
+                XElement[] folders = Enumerable.Range(1, 30).Select(f => StoreFolder("F" + f, "Inbox", Enumerable.Range(1, 15).Select(i => Mail("Mail " + i)).ToArray())).ToArray();
+                w.AddAndScan(w.Store("a.pst", folders), w.Store("b.pst", folders));
+                w.Get<TextBox>("txtdestMergeNew").Text = w.Folder;
+                w.Click("btnselectNext_Click");
+                w.Click("btnNextafterFilter_Click");
+                Pump(() => w.Form.dataGridView_ExportDisplyReport.Rows.Count > 0);
+                w.Click("btnstop_Click");
+                Pump(() => w.Get<Button>("btnstop").Text == "Close");
+                Assert.Contains("Are you sure that you want to stop the process ?", w.Messages);
+                Assert.Contains("Process has been stopped.", w.Messages);
+                Assert.Equal("Stopped", w.Form.dataGridView_ExportDisplyReport.Rows[0].Cells[5].Value);
+                Assert.False(File.Exists(Path.Combine(w.Folder, "PrinoVex PST Compress", "b.pst")));
+            }
+        }
     }
 }

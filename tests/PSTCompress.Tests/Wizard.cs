@@ -22,6 +22,8 @@ namespace PSTCompress.Tests
         public Wizard()
         {
             Directory.CreateDirectory(Folder);
+            // as under Application.Run: background workers report back on this (the UI) thread
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             SysUtil.Answer = message => { Messages.Add(message); return Reply; };
             Form = new MainForm("DEMO", "100");
             Form.Show();

@@ -653,6 +653,8 @@ namespace RalvoVik
         private void f_objBagW_DoWork(object sender, DoWorkEventArgs e)
         {
             m_folderprocess = true;
+            // the scan's events are marshalled to the tree, so it gets its window handle on the form's thread first
+            Invoke(new MethodInvoker(delegate { IntPtr treeHandle = tveFolderList.Handle; }));
             m_objMainFormPresenter.m_objBatchOSTManager.MergeJoin();
         }
 
