@@ -83,6 +83,19 @@ namespace SysFramework.Tools.SysDataGridView
             Invalidate();
         }
 
+        /// <summary>A click on a check box cell ticks or unticks it in m_dtCacheSource, also when the grid is ReadOnly
+        /// (SearchFilesForm's grid is, and its CellClick handler reads the new value), before CellClick is raised.</summary>
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        {
+            int l_iCol = SourceColumn(e.ColumnIndex);
+            if (l_iCol >= 0 && e.RowIndex >= 0 && e.RowIndex < m_dtCacheSource.Rows.Count && Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+            {
+                m_dtCacheSource.Rows[e.RowIndex][l_iCol] = !Equals(GetSourceValue(e.RowIndex, e.ColumnIndex), true);
+                InvalidateCell(e.ColumnIndex, e.RowIndex);
+            }
+            base.OnCellClick(e);
+        }
+
         private int SourceColumn(int p_iGridColumn)
         {
             if (m_dtCacheSource == null || p_iGridColumn < 0 || p_iGridColumn >= ColumnCount)

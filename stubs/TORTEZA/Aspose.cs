@@ -1,6 +1,8 @@
 // Stand-in for Aspose.Email (commercial): PersonalStorage opens the stand-in PST store; MailMessage loads and saves EML through MimeKit.
 using System;
 using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Xml;
 using MimeKit;
 
@@ -65,10 +67,13 @@ namespace Aspose.Email
     {
         private readonly MimeMessage m_message;
 
+        // The text/plain part; null when the message has none.
+        private string m_strBody;
+
         private MailMessage(MimeMessage p_message)
         {
             m_message = p_message;
-            Body = p_message.TextBody ?? "";
+            m_strBody = p_message.TextBody;
             HtmlBody = p_message.HtmlBody ?? "";
         }
 
@@ -78,7 +83,22 @@ namespace Aspose.Email
             set { m_message.Subject = value; }
         }
 
-        public string Body { get; set; }
+        // As Aspose documents it: the text/plain part when there is one, otherwise the text of HtmlBody without markup.
+        public string Body
+        {
+            get { return m_strBody ?? HtmlText(HtmlBody); }
+            set { m_strBody = value; }
+        }
+
+        private static string HtmlText(string p_strHtml)
+        {
+            if (string.IsNullOrEmpty(p_strHtml))
+                return "";
+            string text = Regex.Replace(p_strHtml, @"<(br|/p|/div|/tr|/h[1-6]|/li)\b[^>]*>", "\n", RegexOptions.IgnoreCase);
+            text = Regex.Replace(text, @"<(head|style|script)\b.*?</\1\s*>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            text = Regex.Replace(text, "<[^>]*>", "");
+            return WebUtility.HtmlDecode(text).Trim();
+        }
 
         public string HtmlBody { get; set; }
 
@@ -91,7 +111,7 @@ namespace Aspose.Email
         public void Save(string path)
         {
             BodyBuilder builder = new BodyBuilder();
-            builder.TextBody = string.IsNullOrEmpty(Body) ? null : Body;
+            builder.TextBody = string.IsNullOrEmpty(m_strBody) ? null : m_strBody;
             builder.HtmlBody = string.IsNullOrEmpty(HtmlBody) ? null : HtmlBody;
             foreach (MimeEntity attachment in m_message.Attachments)
                 builder.Attachments.Add(attachment);

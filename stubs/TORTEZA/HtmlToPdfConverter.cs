@@ -2,6 +2,7 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 
 namespace NReco.PdfGenerator
 {
@@ -20,6 +21,12 @@ namespace NReco.PdfGenerator
 
         public void GeneratePdfFromFile(string htmlFilePath, string coverHtml, string outputPdfFilePath)
         {
+            // The program passes Windows paths; Mono maps them for its own file calls (MONO_IOMAP), wkhtmltopdf does not.
+            if (Path.DirectorySeparatorChar != '\\')
+            {
+                htmlFilePath = htmlFilePath.Replace('\\', Path.DirectorySeparatorChar);
+                outputPdfFilePath = outputPdfFilePath.Replace('\\', Path.DirectorySeparatorChar);
+            }
             string args = "-q";
             if (Margins.Top.HasValue) args += " -T " + Margins.Top.Value.ToString(CultureInfo.InvariantCulture);
             if (Margins.Bottom.HasValue) args += " -B " + Margins.Bottom.Value.ToString(CultureInfo.InvariantCulture);

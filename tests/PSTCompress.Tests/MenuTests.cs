@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using RalvoVik.Classes;
@@ -17,6 +18,15 @@ namespace PSTCompress.Tests
         private static string IsFirstRunIn(string configPath) =>
             XDocument.Load(configPath).Descendants("add").First(a => (string)a.Attribute("key") == "IsFirstRun").Attribute("value").Value;
 
+        /// <summary>Makes the next read of appSettings read the file again, as a new start would.</summary>
+        private static void ReloadConfig()
+        {
+            ConfigurationManager.RefreshSection("appSettings");
+            // Mono keeps the whole configuration it read first and ignores RefreshSection
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+            system?.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(system, null);
+        }
+
         [Fact]
         public void FirstStartRunsPrerequisiteOnceAndHelpMenuRunsItAgain()
         {
@@ -30,7 +40,7 @@ namespace PSTCompress.Tests
                 Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 config.AppSettings.Settings["IsFirstRun"].Value = "true";
                 config.Save();
-                ConfigurationManager.RefreshSection("appSettings");
+                ReloadConfig();
                 File.Delete(prerequisite);
 
                 using (var w = new Wizard())
@@ -48,7 +58,7 @@ namespace PSTCompress.Tests
             finally
             {
                 File.WriteAllText(configPath, configText);
-                ConfigurationManager.RefreshSection("appSettings");
+                ReloadConfig();
                 if (prerequisiteText != null) File.WriteAllText(prerequisite, prerequisiteText); else File.Delete(prerequisite);
             }
         }

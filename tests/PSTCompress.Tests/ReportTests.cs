@@ -1,36 +1,146 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using RalvoVik.Classes;
 using Xunit;
-using Xunit.Abstractions;
 using static PSTCompress.Tests.Wizard;
 
 namespace PSTCompress.Tests
 {
+    /// <summary>Job 8: the export, attachment, fail and duplicate reports of a compress run, as CSV and as PDF, and after Stop.</summary>
     public class ReportTests
     {
-        private readonly ITestOutputHelper output;
-        public ReportTests(ITestOutputHelper output) { this.output = output; }
+        private static readonly FieldInfo MaxPSTSize = typeof(MessageClass).GetField("MaxPSTSize", BindingFlags.Static | BindingFlags.NonPublic);
+
+        // Inbox: a mail with an attachment, a duplicate pair, and a mail that alone is larger than the PST size limit
+        // the test sets (the writer refuses it); a subfolder and a calendar folder.
+        private static string Source(Wizard w) => w.Store("a.pst",
+            StoreFolder("Inbox", "Inbox", Mail("Figures", attachments: Attachment("figures.txt", 20000)), Mail("Same"), Mail("Same"),
+                Mail("Huge", body: new string('x', 30000)),
+                StoreFolder("Projects", "Inbox", Mail("Plan", attachments: Attachment("plan.txt", 300)))),
+            StoreFolder("Calendar", "Calendar", new XElement("AppointmentItem", new XElement("Subject", "Review"),
+                new XElement("Start", "2024-03-04T10:00:00"), new XElement("End", "2024-03-04T11:00:00"))));
+
+        /// <summary>Scans the source, ticks Skip duplicate items (default criteria) and, if asked, the PDF report format, and compresses
+        /// with a PST size limit of 20000 bytes.</summary>
+        private static string Run(Wizard w, bool pdf)
+        {
+            object limit = MaxPSTSize.GetValue(null);
+            try
+            {
+                w.AddAndScan(Source(w));
+                MaxPSTSize.SetValue(null, 20000L);
+                w.Get<CheckBox>("sysChbSkipDuplicateItems").Checked = true;
+                w.Get<CheckBox>("chkBox_ReportFormat").Checked = pdf;
+                return Path.Combine(w.Compress(), "Report");
+            }
+            finally
+            {
+                MaxPSTSize.SetValue(null, limit);
+            }
+        }
+
+        private static string[] Lines(string path) => File.ReadAllLines(path);
+
+        /// <summary>The text of a PDF, one line per table row, runs of blanks made one.</summary>
+        private static string PdfText(string path)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + path + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string text = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return Regex.Replace(text, "[ \t]+", " ");
+            }
+        }
 
         [Fact]
-        public void Explore()
+        public void CsvReportsHoldARowPerFolderAttachmentFailureAndDuplicate()
         {
             using (var w = new Wizard())
             {
-                string src = w.Store("a.pst",
-                    StoreFolder("Top of Personal Folders", "Inbox", Mail("Rootmail"),
-                        StoreFolder("Inbox", "Inbox", Mail("Figures", attachments: Attachment("figures.txt", 20000)), Mail("Same"), Mail("Same"),
-                            StoreFolder("Projects", "Inbox", Mail("Plan"))),
-                        StoreFolder("Calendar", "Calendar", new XElement("AppointmentItem", new XElement("Subject", "Review"), new XElement("Start", "2024-03-04T10:00:00"), new XElement("End", "2024-03-04T11:00:00")))));
-                w.AddAndScan(src);
-                w.Form.sysChbSkipDuplicateItems.Checked = true;
-                string outDir = w.Compress();
-                foreach (var m in w.Messages) output.WriteLine("msg: " + m);
-                foreach (var f in Directory.GetFileSystemEntries(w.Folder, "*", SearchOption.AllDirectories)) output.WriteLine(f + " " + (File.Exists(f) ? new FileInfo(f).Length : 0));
-                foreach (var f in Directory.GetFiles(w.Folder, "*.csv", SearchOption.AllDirectories)) output.WriteLine(f + ":\n" + File.ReadAllText(f));
-                foreach (var f in Directory.GetFiles(w.Folder, "*.pst", SearchOption.AllDirectories)) output.WriteLine(File.ReadAllText(f));
-                Assert.True(false);
+                string report = Run(w, false);
+
+                Assert.Equal(new[]
+                {
+                    "Folder Path,Total Item Count,Mails,Calendar,Contacts,Distribution List,Journals,Task,Notes,Failed Count,Attachment Count",
+                    @"a.pst\Inbox,4,2,0,0,0,0,0,0,1,1,",
+                    @"a.pst\Inbox\Projects,1,1,0,0,0,0,0,0,0,1,",
+                    @"a.pst\Calendar,1,0,1,0,0,0,0,0,0,0,",
+                }, Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")));
+
+                string[] attachments = Lines(Path.Combine(report, "Attachment Export Report", "a.pst.csv"));
+                Assert.Equal("Folder Path,Email Subject,Attachment Path,Success Count,Failed Count", attachments[0]);
+                Assert.Contains(@"a.pst\Inbox,Figures,Removed,1,0,", attachments);
+                Assert.Contains(@"a.pst\Inbox\Projects,Plan,Removed,1,0,", attachments);
+
+                Assert.Equal(new[] { "Folder Path,Type,Subject", @"a.pst\Inbox,Mail,Huge," },
+                    Lines(Path.Combine(report, "Fail Report", "a.pst.csv")));
+
+                Assert.Equal(new[] { "FolderPath,Subject,Duplicate Item Count,Fail Duplicate Item Count", @"a.pst\Inbox,Same,1,0," },
+                    Lines(Path.Combine(report, "Duplicate Report", "a.csv")));
+            }
+        }
+
+        [Fact]
+        public void PdfExportReportHoldsEveryFolderAndTheAttachmentReportIsItsOwnPdf()
+        {
+            using (var w = new Wizard())
+            {
+                Run(w, true);
+                // BatchOSTManager puts the PDF reports under the destination's parent folder (here the folder chosen).
+                string report = Path.Combine(w.Folder, "Report");
+
+                string export = PdfText(Path.Combine(report, "Export Report", "a.pst.pdf"));
+                Assert.Contains("Source : a.pst", export);
+                Assert.Contains("Folder Path", export);
+                Assert.Contains(@"a.pst\Inbox 4 2 0 0 0 0 0 0 1 1", export);
+                Assert.Contains(@"a.pst\Inbox\Projects 1 1 0 0 0 0 0 0 0 1", export);
+                Assert.Contains(@"a.pst\Calendar 1 0 1 0 0 0 0 0 0 0", export);
+                Assert.DoesNotContain("Removed", export);
+
+                string attachments = PdfText(Path.Combine(report, "Attachment Export Report", "a.pst.pdf"));
+                Assert.Contains(@"a.pst\Inbox Figures Removed 1 0", attachments);
+                Assert.Contains(@"a.pst\Inbox Huge Mail", PdfText(Path.Combine(report, "Fail Report", "a.pst.pdf")).Replace("Mail Huge", "Huge Mail"));
+            }
+        }
+
+        [Fact]
+        public void StopKeepsTheRowsOfTheFoldersWrittenSoFar()
+        {
+            using (var w = new Wizard())
+            {
+                w.AddAndScan(w.Store("a.pst", Enumerable.Range(1, 4).Select(i => StoreFolder("F" + i, "Inbox",
+                    Mail("A" + i, attachments: Attachment("a" + i + ".txt", 3000)), Mail("D" + i), Mail("D" + i))).ToArray()));
+                w.Get<CheckBox>("sysChbSkipDuplicateItems").Checked = true;
+                w.Get<TextBox>("txtdestMergeNew").Text = w.Folder;
+                w.Click("btnselectNext_Click");
+                w.Click("btnNextafterFilter_Click");
+
+                // Wait, without letting the run's calls to the window through, until F1 is reported; the run then waits
+                // on its progress update while Stop is pressed.
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (!(w.Batch.ExportReport != null && w.Batch.m_objWriterManager.m_MailCnt == 0) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Thread.Sleep(300);
+                w.Click("btnstop_Click");
+                Pump(() => w.Get<Button>("btnstop").Text == "Close", 60000);
+
+                Assert.Contains("Process has been stopped.", w.Messages);
+                string report = Path.Combine(w.Folder, "PrinoVex PST Compress", "Report");
+                foreach (var f in Directory.GetFiles(report, "*", SearchOption.AllDirectories)) Console.Error.WriteLine("TMPDBG " + f + "\n" + File.ReadAllText(f));
+                Assert.Equal(@"a.pst\F1,2,2,0,0,0,0,0,0,0,1,", Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")).Skip(1).Single());
+                Assert.Equal(new[] { @"a.pst\F1,A1,Removed,1,0,", @"a.pst\F1,D1,Removed,0,0," },
+                    Lines(Path.Combine(report, "Attachment Export Report", "a.pst.csv")).Skip(1));
+                Assert.Equal(@"a.pst\F1,D1,1,0,", Lines(Path.Combine(report, "Duplicate Report", "a.csv")).Skip(1).Single());
             }
         }
     }

@@ -427,7 +427,7 @@ namespace RalvoVik
             try
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
-                openFileDialog.Filter = "PST Files (*.pst)|*.PST";
+                openFileDialog.Filter = "PST Files (*.pst)|*.pst;*.PST";
                 openFileDialog.Multiselect = true;
 
                 if (openFileDialog.ShowDialog() == DialogResult.OK)

@@ -142,11 +142,11 @@ namespace RalvoVik
                 MessageClass.ExtractAttachmentUpTo = true;
                 if (cmbSelectMbGb.SelectedItem.ToString() == "MB")
                 {
-                    MessageClass.AttachmentSizeInMb = ((int)numericUpDown1.Value) * 1024 * 1024;
+                    MessageClass.AttachmentSizeInMb = ((long)numericUpDown1.Value) * 1024 * 1024;
                 }
                 else
                 {
-                    MessageClass.AttachmentSizeInMb = ((int)numericUpDown1.Value) * 1024;
+                    MessageClass.AttachmentSizeInMb = ((long)numericUpDown1.Value) * 1024 * 1024 * 1024;
                 }
             }
             if (chkbxIncludeExcludeOption.Checked)

@@ -1311,7 +1311,7 @@ namespace RalvoVik.Model
                                 catch(Exception ex)
                                 {}
 
-                                if (m_objMainForm.f_RemoveAttachments && !flag && !flag1 && !dateFlag)
+                                if (m_objMainForm.f_RemoveAttachments && !flag && !flag2 && !dateFlag)
                                 {
                                     RemoveAttachments(p_objMail);
                                     attachmentPath = "Removed";
@@ -2416,8 +2416,8 @@ namespace RalvoVik.Model
                                         item.Attachments.Remove(attachmentObj);
                                         m_objMainForm.AttachmentCount++;
                                         m_objMainForm.CountAttachment++;
-                                        isfilter = true;
                                     }
+                                    isfilter = true;
                                 }
                                 else if (m_objMainForm.f_CompressAttachments)
                                 {
@@ -2462,8 +2462,8 @@ namespace RalvoVik.Model
                                         item.Attachments.Remove(attachmentObj);
                                         m_objMainForm.AttachmentCount++;
                                         m_objMainForm.CountAttachment++;
-                                        isfilter = false;
                                     }
+                                    isfilter = true;
                                 }
                             }
                         }
@@ -2530,7 +2530,7 @@ namespace RalvoVik.Model
                             { }
 
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag && !flag1)
+                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag && !flag2)
                             {
                                 RemoveAttachments(p_objAppointment);
                                 attachmentPath = "Removed";
@@ -2576,7 +2576,7 @@ namespace RalvoVik.Model
                                 p_objAppointment.Subject = p_objAppointment.Subject + tmp[i];
                         }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag1)
+                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
                         {
                             RemoveAttachments(p_objAppointment);
                             attachmentPath = "Removed";
@@ -2688,7 +2688,7 @@ namespace RalvoVik.Model
                             catch (Exception ex)
                             { }
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag1)
+                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
                             {
                                 RemoveAttachments(p_objContacts);
                                 attachmentPath = "Removed";
@@ -2739,7 +2739,7 @@ namespace RalvoVik.Model
                         catch (Exception ex)
                         { }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag1)
+                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
                         {
                             RemoveAttachments(p_objContacts);
                             attachmentPath = "Removed";
@@ -2850,7 +2850,7 @@ namespace RalvoVik.Model
                             catch (Exception ex)
                             { }
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag1)
+                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
                             {
                                 RemoveAttachments(p_objJournals);
                                 attachmentPath = "Removed";
@@ -2901,7 +2901,7 @@ namespace RalvoVik.Model
                         catch (Exception ex)
                         { }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag1)
+                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
                         {
                             RemoveAttachments(p_objJournals);
                             attachmentPath = "Removed";
@@ -3044,7 +3044,7 @@ namespace RalvoVik.Model
                             { }
 
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag1)
+                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
                             {
                                 RemoveAttachments(p_objTaskFound);
                                 attachmentPath = "Removed";
@@ -3095,7 +3095,7 @@ namespace RalvoVik.Model
                         catch (Exception ex)
                         { }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag1)
+                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
                         {
                             RemoveAttachments(p_objTaskFound);
                             attachmentPath = "Removed";
@@ -4014,7 +4014,7 @@ namespace RalvoVik.Model
                    
                 {
                     AttachmentReport.m_format = m_ReportFormat.PDF;
-                    AttachmentReport.m_reportPath = Path.GetDirectoryName(p_str_Destination) + "\\Report\\Export Report\\" + p_str_Source + ".pdf";
+                    AttachmentReport.m_reportPath = Path.GetDirectoryName(p_str_Destination) + "\\Report\\Attachment Export Report\\" + p_str_Source + ".pdf";
                 }
                 else
                 {

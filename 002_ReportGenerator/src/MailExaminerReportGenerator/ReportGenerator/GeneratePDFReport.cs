@@ -28,7 +28,7 @@ namespace BelteNia
                 {
                     //create temp HTML file and append the table data in the html 
                     ht_FilePath = Path.GetDirectoryName(p_reportDetails.m_reportPath);
-                    ht_FilePath = ht_FilePath.Substring(ht_FilePath.LastIndexOf("\\"));
+                    ht_FilePath = ht_FilePath.Substring(ht_FilePath.LastIndexOf(Path.DirectorySeparatorChar));
                     ht_FilePath = Environment.CurrentDirectory + "\\Report" + ht_FilePath;
                     if (!Directory.Exists(ht_FilePath))
                         Directory.CreateDirectory(ht_FilePath);
@@ -89,7 +89,7 @@ namespace BelteNia
                 if (!string.IsNullOrEmpty(p_reportDetails.m_reportPath))
                 {
                     l_temp_htmlPath = Path.GetDirectoryName(p_reportDetails.m_reportPath);
-                    l_temp_htmlPath = l_temp_htmlPath.Substring(l_temp_htmlPath.LastIndexOf("\\"));
+                    l_temp_htmlPath = l_temp_htmlPath.Substring(l_temp_htmlPath.LastIndexOf(Path.DirectorySeparatorChar));
                     l_temp_htmlPath = Environment.CurrentDirectory + "\\Report" + l_temp_htmlPath;
                     l_temp_htmlPath = l_temp_htmlPath + "\\" + Path.GetFileNameWithoutExtension(p_reportDetails.m_reportPath) + ".html";
 
@@ -108,7 +108,6 @@ namespace BelteNia
                     StreamWriter l_textWriter = new StreamWriter(l_temp_htmlPath, true);
                     if (end)
                     {
-                        str_TableData += "</table></body></html>";
                         l_textWriter.Write(str_TableData);
                         //Close the sream
                         l_textWriter.Close();
@@ -155,9 +154,6 @@ namespace BelteNia
 
                 l_PdfConverter.Orientation = PageOrientation.Portrait;
                 l_PdfConverter.GeneratePdfFromFile(p_temp_htmlPath, null, p_pdfReportPath);
-
-                if (File.Exists(p_temp_htmlPath))
-                    File.Delete(p_temp_htmlPath);
             }
             catch (Exception)
             {

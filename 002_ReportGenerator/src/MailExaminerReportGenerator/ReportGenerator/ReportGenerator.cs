@@ -78,6 +78,8 @@ namespace BelteNia
                         }
                         break;
                     case ReportType.FAILURE:
+                    case ReportType.DUPLICATE:
+                    case ReportType.EXPORTFAILURE:
                         m_FailureReportTable = new DataTable();
 
                         foreach (string l_columnname in p_ColumnNames)
@@ -172,6 +174,8 @@ namespace BelteNia
                             m_ExportReportTable.Clear();
                             break;
                         case ReportType.FAILURE:
+                        case ReportType.DUPLICATE:
+                        case ReportType.EXPORTFAILURE:
                             l_bReportCreated = l_CSVReport.SaveReport(p_reportDetails.m_reportPath, m_FailureReportTable);
                             m_FailureReportTable.Clear();
                             break;
@@ -192,6 +196,8 @@ namespace BelteNia
                             m_ExportReportTable.Clear();
                             break;
                         case ReportType.FAILURE:
+                        case ReportType.DUPLICATE:
+                        case ReportType.EXPORTFAILURE:
                             l_bReportCreated = l_PDFReport.SaveReport(p_reportDetails, m_FailureReportTable, true);
                             m_FailureReportTable.Clear();
                             break;
@@ -224,7 +230,7 @@ namespace BelteNia
                     }
                     m_ExportReportTable.Rows.Add(l_EachMessageRow);
                 }
-                else if (p_reportDetails.m_ReportType == ReportType.FAILURE)
+                else if (p_reportDetails.m_ReportType == ReportType.FAILURE || p_reportDetails.m_ReportType == ReportType.DUPLICATE || p_reportDetails.m_ReportType == ReportType.EXPORTFAILURE)
                 {
                     DataRow l_EachFailureRow = m_FailureReportTable.NewRow();
                     for (int k = 0; k < m_FailureReportTable.Columns.Count; k++)

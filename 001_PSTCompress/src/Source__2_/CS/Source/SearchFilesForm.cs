@@ -490,6 +490,12 @@ namespace RalvoVik.View
                         // Calling Metod for Search
                         m_objFileWthSrchPrsnter.ProcessSearch(m_strDriveToSearch, m_searchInSubFolders);
                         }
+                    else
+                        {
+                        // no search runs: the previous result stays and can be added
+                        Addfilebtn.Enabled = true;
+                        this.btnSearchFiles.Text = "Search File(s)";
+                        }
                     }
                 else
                     {
