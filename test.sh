@@ -20,7 +20,7 @@ rc=${PIPESTATUS[0]}
 set -e
 summary=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' /tmp/xunit-output.txt | tail -1)
 if [ -n "$summary" ]; then
-  read -r total errors failed skipped < <(echo "$summary" | grep -Eo '[0-9]+' | tr '\n' ' ')
-  echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+  set -- $(echo "$summary" | grep -Eo '[0-9]+')   # total, errors, failed, skipped
+  echo "$(($1 - $3 - $4)) passed, $(($2 + $3)) failed, $4 skipped"
 fi
 exit $rc
