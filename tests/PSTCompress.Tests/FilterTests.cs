@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -17,12 +16,13 @@ namespace PSTCompress.Tests
     /// <summary>Job 6: the filter tab's options, each through a compress run on stand-in stores.</summary>
     public class FilterTests
     {
-        /// <summary>Puts MessageClass's statics (the filter settings) back as they were.</summary>
+        /// <summary>Puts MessageClass's settings (flags, sizes, strings) back as they were.</summary>
         private sealed class KeepStatics : IDisposable
         {
             private readonly Dictionary<FieldInfo, object> saved = typeof(MessageClass)
                 .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .Where(f => !f.IsInitOnly && !f.IsLiteral).ToDictionary(f => f, f => f.GetValue(null));
+                .Where(f => !f.IsInitOnly && !f.IsLiteral && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
+                .ToDictionary(f => f, f => f.GetValue(null));
 
             public void Dispose()
             {
@@ -37,9 +37,6 @@ namespace PSTCompress.Tests
         private static string[] Attachments(string outputDir, string subject) =>
             Read(Path.Combine(outputDir, "a.pst")).Descendants().Where(e => (string)e.Element("Subject") == subject)
                 .Single().Elements("Attachment").Select(a => (string)a.Attribute("FileName")).ToArray();
-
-        private static object Call(Wizard w, string method, params object[] args) =>
-            typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(w.Form, args);
 
         /// <summary>Next on the folder tab (destination: the wizard's folder), so the filter tab shows.</summary>
         private static void ToFilterTab(Wizard w)
@@ -225,7 +222,8 @@ namespace PSTCompress.Tests
                 Assert.True(w.Get<Button>("sysbtnSpecifyCriteria").Enabled);
 
                 // Specify Criteria: the dialog as sysbtnSpecifyCriteria_Click makes it; tick Body besides Subject, then OK.
-                var dialog = new RemoveDuplicateOptionForm(true, true, true, true, true, true);
+                var dialog = new RemoveDuplicateOptionForm(w.Get<CheckBox>("chbMailFilter").Checked, w.Get<CheckBox>("ckbCalFilter").Checked,
+                    w.Get<CheckBox>("chbContactsFilter").Checked, w.Get<CheckBox>("chbTaskFilter").Checked, w.Get<CheckBox>("chbJournalFilter").Checked, true);
                 dialog.EventcheckChangeSkipCheckbox += (RemoveDuplicateOptionForm.checkChangeSkipCheckbox)Delegate.CreateDelegate(
                     typeof(RemoveDuplicateOptionForm.checkChangeSkipCheckbox), w.Form, "RemoveDuplicateform_EventcheckChangeSkipCheckbox");
                 ((CheckBox)dialog.Controls.Find("chk_Mail_body", true).Single()).Checked = true;
