@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -27,23 +28,30 @@ namespace PSTCompress.Tests
             StoreFolder("Calendar", "Calendar", new XElement("AppointmentItem", new XElement("Subject", "Review"),
                 new XElement("Start", "2024-03-04T10:00:00"), new XElement("End", "2024-03-04T11:00:00"))));
 
+        /// <summary>Restores the MessageClass statics a run changes (duplicate criteria, PST size limit).</summary>
+        private sealed class KeepStatics : IDisposable
+        {
+            private readonly Dictionary<FieldInfo, object> saved = typeof(MessageClass)
+                .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(f => !f.IsInitOnly && !f.IsLiteral && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
+                .ToDictionary(f => f, f => f.GetValue(null));
+
+            public void Dispose()
+            {
+                foreach (var pair in saved)
+                    pair.Key.SetValue(null, pair.Value);
+            }
+        }
+
         /// <summary>Scans the source, ticks Skip duplicate items (default criteria) and, if asked, the PDF report format, and compresses
         /// with a PST size limit of 20000 bytes.</summary>
         private static string Run(Wizard w, bool pdf)
         {
-            object limit = MaxPSTSize.GetValue(null);
-            try
-            {
-                w.AddAndScan(Source(w));
-                MaxPSTSize.SetValue(null, 20000L);
-                w.Get<CheckBox>("sysChbSkipDuplicateItems").Checked = true;
-                w.Get<CheckBox>("chkBox_ReportFormat").Checked = pdf;
-                return Path.Combine(w.Compress(), "Report");
-            }
-            finally
-            {
-                MaxPSTSize.SetValue(null, limit);
-            }
+            w.AddAndScan(Source(w));
+            MaxPSTSize.SetValue(null, 20000L);
+            w.Get<CheckBox>("sysChbSkipDuplicateItems").Checked = true;
+            w.Get<CheckBox>("chkBox_ReportFormat").Checked = pdf;
+            return Path.Combine(w.Compress(), "Report");
         }
 
         private static string[] Lines(string path) => File.ReadAllLines(path);
@@ -62,6 +70,7 @@ namespace PSTCompress.Tests
         [Fact]
         public void CsvReportsHoldARowPerFolderAttachmentFailureAndDuplicate()
         {
+            using (new KeepStatics())
             using (var w = new Wizard())
             {
                 string report = Run(w, false);
@@ -90,6 +99,7 @@ namespace PSTCompress.Tests
         [Fact]
         public void PdfExportReportHoldsEveryFolderAndTheAttachmentReportIsItsOwnPdf()
         {
+            using (new KeepStatics())
             using (var w = new Wizard())
             {
                 Run(w, true);
@@ -106,41 +116,39 @@ namespace PSTCompress.Tests
 
                 string attachments = PdfText(Path.Combine(report, "Attachment Export Report", "a.pst.pdf"));
                 Assert.Contains(@"a.pst\Inbox Figures Removed 1 0", attachments);
-                Assert.Contains(@"a.pst\Inbox Huge Mail", PdfText(Path.Combine(report, "Fail Report", "a.pst.pdf")).Replace("Mail Huge", "Huge Mail"));
+                Assert.Contains(@"a.pst\Inbox Mail Huge", PdfText(Path.Combine(report, "Fail Report", "a.pst.pdf")));
             }
         }
 
         [Fact]
         public void StopKeepsTheRowsOfTheFoldersWrittenSoFar()
         {
+            using (new KeepStatics())
             using (var w = new Wizard())
             {
                 w.AddAndScan(w.Store("a.pst", Enumerable.Range(1, 4).Select(i => StoreFolder("F" + i, "Inbox",
                     Mail("A" + i, attachments: Attachment("a" + i + ".txt", 3000)), Mail("D" + i), Mail("D" + i))).ToArray()));
                 w.Get<CheckBox>("sysChbSkipDuplicateItems").Checked = true;
                 w.Get<TextBox>("txtdestMergeNew").Text = w.Folder;
-                w.Click("btnselectNext_Click");
-                w.Click("btnNextafterFilter_Click");
-
-                // Wait, without letting the run's calls to the window through, until F1 is reported; the run then waits
-                // on its progress update while Stop is pressed.
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (!(w.Batch.ExportReport != null && w.Batch.m_objWriterManager.m_MailCnt == 0) && DateTime.Now < end)
+                // Stop is pressed while the run waits at the end of F1, after the run's own handler of that folder.
+                using (var paused = new ManualResetEventSlim())
+                using (var resume = new ManualResetEventSlim())
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
+                    w.Batch.m_objReaderManager.eveFolderItemsCompletion += done => { if (!paused.IsSet) { paused.Set(); resume.Wait(60000); } };
+                    w.Click("btnselectNext_Click");
+                    w.Click("btnNextafterFilter_Click");
+                    Pump(() => paused.IsSet, 60000);
+                    w.Click("btnstop_Click");
+                    resume.Set();
                 }
-                Thread.Sleep(300);
-                w.Click("btnstop_Click");
                 Pump(() => w.Get<Button>("btnstop").Text == "Close", 60000);
 
                 Assert.Contains("Process has been stopped.", w.Messages);
                 string report = Path.Combine(w.Folder, "PrinoVex PST Compress", "Report");
-                foreach (var f in Directory.GetFiles(report, "*", SearchOption.AllDirectories)) Console.Error.WriteLine("TMPDBG " + f + "\n" + File.ReadAllText(f));
-                Assert.Equal(@"a.pst\F1,2,2,0,0,0,0,0,0,0,1,", Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")).Skip(1).Single());
+                Assert.Equal(new[] { @"a.pst\F1,3,2,0,0,0,0,0,0,0,1," }, Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")).Skip(1));
                 Assert.Equal(new[] { @"a.pst\F1,A1,Removed,1,0,", @"a.pst\F1,D1,Removed,0,0," },
                     Lines(Path.Combine(report, "Attachment Export Report", "a.pst.csv")).Skip(1));
-                Assert.Equal(@"a.pst\F1,D1,1,0,", Lines(Path.Combine(report, "Duplicate Report", "a.csv")).Skip(1).Single());
+                Assert.Equal(new[] { @"a.pst\F1,D1,1,0," }, Lines(Path.Combine(report, "Duplicate Report", "a.csv")).Skip(1));
             }
         }
     }
