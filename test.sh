@@ -15,7 +15,7 @@ bin=tests/PSTCompress.Tests/bin/Debug/net48
 # the runner sits beside the tests, so that the program's Application.StartupPath is the test folder
 cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"/xunit.runner.console/2.9.3/tools/net48/* "$bin"/
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$bin"/xunit.console.exe "$bin"/PSTCompress.Tests.dll -noshadow -parallel none "$@" | tee /tmp/xunit-output.txt
+MONO_IOMAP=all timeout -k 30 1800 xvfb-run -a mono "$bin"/xunit.console.exe "$bin"/PSTCompress.Tests.dll -noshadow -parallel none "$@" | tee /tmp/xunit-output.txt
 rc=${PIPESTATUS[0]}
 set -e
 summary=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' /tmp/xunit-output.txt | tail -1)

@@ -57,6 +57,10 @@ namespace PSTCompress.Tests
                 Assert.Equal("Projects", file.Nodes[0].Nodes[0].Text);
                 Assert.True(file.Nodes[0].Nodes[0].Checked);
                 Assert.Same(w.Get<TabPage>("tpMerge"), w.Get<TabControl>("tabMergeOST").SelectedTab);
+
+                w.Click("btnBack_Click");
+                Assert.Contains("This will clear all scanned data. Do you want to go back to Home?", w.Messages);
+                Assert.Same(w.Get<TabPage>("tpAdd"), w.Get<TabControl>("tabMergeOST").SelectedTab);
             }
         }
 
