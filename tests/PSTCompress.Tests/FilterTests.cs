@@ -16,21 +16,6 @@ namespace PSTCompress.Tests
     /// <summary>Job 6: the filter tab's options, each through a compress run on stand-in stores.</summary>
     public class FilterTests
     {
-        /// <summary>Puts MessageClass's settings (flags, sizes, strings) back as they were.</summary>
-        private sealed class KeepStatics : IDisposable
-        {
-            private readonly Dictionary<FieldInfo, object> saved = typeof(MessageClass)
-                .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .Where(f => !f.IsInitOnly && !f.IsLiteral && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
-                .ToDictionary(f => f, f => f.GetValue(null));
-
-            public void Dispose()
-            {
-                foreach (var pair in saved)
-                    pair.Key.SetValue(null, pair.Value);
-            }
-        }
-
         private static XElement Item(string kind, string subject, params XElement[] attachments) =>
             new XElement(kind, new XElement("Subject", subject), attachments);
 

@@ -28,21 +28,6 @@ namespace PSTCompress.Tests
             StoreFolder("Calendar", "Calendar", new XElement("AppointmentItem", new XElement("Subject", "Review"),
                 new XElement("Start", "2024-03-04T10:00:00"), new XElement("End", "2024-03-04T11:00:00"))));
 
-        /// <summary>Restores the MessageClass statics a run changes (duplicate criteria, PST size limit).</summary>
-        private sealed class KeepStatics : IDisposable
-        {
-            private readonly Dictionary<FieldInfo, object> saved = typeof(MessageClass)
-                .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .Where(f => !f.IsInitOnly && !f.IsLiteral && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
-                .ToDictionary(f => f, f => f.GetValue(null));
-
-            public void Dispose()
-            {
-                foreach (var pair in saved)
-                    pair.Key.SetValue(null, pair.Value);
-            }
-        }
-
         /// <summary>Scans the source, ticks Skip duplicate items (default criteria) and, if asked, the PDF report format, and compresses
         /// with a PST size limit of 20000 bytes.</summary>
         private static string Run(Wizard w, bool pdf)

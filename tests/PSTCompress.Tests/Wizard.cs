@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using RalvoVik;
+using RalvoVik.Classes;
 using SysFramework.Tools;
 
 namespace PSTCompress.Tests
@@ -96,6 +97,21 @@ namespace PSTCompress.Tests
             Form.Dispose();
             SysUtil.Answer = null;
             try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>Puts MessageClass's settings (flags, sizes, strings) back as they were.</summary>
+    internal sealed class KeepStatics : IDisposable
+    {
+        private readonly Dictionary<FieldInfo, object> saved = typeof(MessageClass)
+            .GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+            .Where(f => !f.IsInitOnly && !f.IsLiteral && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
+            .ToDictionary(f => f, f => f.GetValue(null));
+
+        public void Dispose()
+        {
+            foreach (var pair in saved)
+                pair.Key.SetValue(null, pair.Value);
         }
     }
 }
