@@ -26,17 +26,6 @@ namespace TORTEZA.ReaderManager
     }
 }
 
-// The program imports these two namespaces but uses nothing in them.
-namespace TORTEZA.DataReductionManager
-{
-    public class DataReductionManager { }
-}
-
-namespace TORTEZA.ReportManager
-{
-    public class ReportManager { }
-}
-
 namespace TORTEZA
 {
     internal static class PluginLoader
