@@ -13,7 +13,7 @@ namespace PSTCompress.Tests
     public class CompressTests
     {
         private static string Source(Wizard w, string name = "a.pst") => w.Store(name,
-            StoreFolder("Inbox", "Inbox", Mail("Figures", attachments: Attachment("figures.txt", 20000)),
+            StoreFolder("Inbox", "Inbox", Mail("Figures", attachments: Attachment("figures.txt", 20000)), Mail("Later"),
                 StoreFolder("Projects", "Inbox", Mail("Plan"))),
             StoreFolder("Contacts", "Contact", new XElement("DistListItem", new XElement("DLName", "Team"),
                 new XElement("Member", new XAttribute("Name", "Bob"), new XAttribute("EmailID", "bob@example.com")))));
@@ -117,6 +117,8 @@ namespace PSTCompress.Tests
                 using (var zip = new ZipArchive(new MemoryStream(System.Convert.FromBase64String(attachment.Value))))
                     Assert.Equal(20000, zip.GetEntry("figures.txt").Length);
                 Assert.False(Directory.Exists(Path.Combine(output, "a")));
+                // the folder's row counts every attachment handled in it, not only the last item's
+                Assert.Contains("a.pst\\Inbox,2,2,0,0,0,0,0,0,0,1,", File.ReadAllText(Path.Combine(output, "Report", "Export Report PST", "a.pst.csv")));
             }
         }
 
@@ -130,7 +132,7 @@ namespace PSTCompress.Tests
                 w.Form.tveFolderList.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Checked = false;   // a.pst › Inbox › Projects
                 string output = w.Compress();
                 Assert.Empty(Read(Path.Combine(output, "a.pst")).Descendants("Mail").Where(m => (string)m.Element("Subject") == "Plan"));
-                Assert.Equal(new[] { "Figures" }, Read(Path.Combine(output, "a.pst")).Descendants("Mail").Select(m => (string)m.Element("Subject")));
+                Assert.Equal(new[] { "Figures", "Later" }, Read(Path.Combine(output, "a.pst")).Descendants("Mail").Select(m => (string)m.Element("Subject")));
                 Assert.Equal(new[] { "Data mail" }, Read(Path.Combine(output, "data.pst")).Descendants("Mail").Select(m => (string)m.Element("Subject")));
             }
         }

@@ -2138,7 +2138,6 @@ namespace RalvoVik.Model
         {
             m_objMainForm.SeperateCount = 0;
             m_objMainForm.SeperateFailCount = 0;
-            m_objMainForm.AttachmentCount = 0;
 
             bool isCopyed = false;
             int i = 0;
