@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using RalvoVik.Classes;
 
@@ -22,17 +23,19 @@ namespace RalvoVik.View
             public string m_strKind;
             public string m_strFlag;
             public string m_strLabel;
-            public Func<bool> m_objGet;
-            public Action<bool> m_objSet;
+            private FieldInfo m_objField;
 
-            public Criterion(string p_strKind, string p_strFlag, string p_strLabel, Func<bool> p_objGet, Action<bool> p_objSet)
+            public Criterion(string p_strKind, string p_strFlag, string p_strLabel)
             {
                 m_strKind = p_strKind;
                 m_strFlag = p_strFlag;
                 m_strLabel = p_strLabel;
-                m_objGet = p_objGet;
-                m_objSet = p_objSet;
+                m_objField = typeof(MessageClass).GetField(p_strFlag, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             }
+
+            public bool Get() { return (bool)m_objField.GetValue(null); }
+
+            public void Set(bool p_bValue) { m_objField.SetValue(null, p_bValue); }
         }
 
         private const string MAIL = "Mail";
@@ -44,62 +47,62 @@ namespace RalvoVik.View
 
         private static readonly Criterion[] m_arrCriteria = new Criterion[]
         {
-            new Criterion(MAIL, "Mail_Subject", "Subject", () => MessageClass.Mail_Subject, v => MessageClass.Mail_Subject = v),
-            new Criterion(MAIL, "Mail_body", "Body", () => MessageClass.Mail_body, v => MessageClass.Mail_body = v),
-            new Criterion(MAIL, "Mail_To", "To", () => MessageClass.Mail_To, v => MessageClass.Mail_To = v),
-            new Criterion(MAIL, "Mail_Form", "From", () => MessageClass.Mail_Form, v => MessageClass.Mail_Form = v),
-            new Criterion(MAIL, "Mail_CC", "Cc", () => MessageClass.Mail_CC, v => MessageClass.Mail_CC = v),
-            new Criterion(MAIL, "Mail_BCC", "Bcc", () => MessageClass.Mail_BCC, v => MessageClass.Mail_BCC = v),
-            new Criterion(MAIL, "Mail_SenderName", "Sender Name", () => MessageClass.Mail_SenderName, v => MessageClass.Mail_SenderName = v),
-            new Criterion(MAIL, "Mail_Attachment", "Attachment", () => MessageClass.Mail_Attachment, v => MessageClass.Mail_Attachment = v),
-            new Criterion(MAIL, "Mail_InternetMsgId", "Internet Message Id", () => MessageClass.Mail_InternetMsgId, v => MessageClass.Mail_InternetMsgId = v),
-            new Criterion(MAIL, "Mail_SendDateTime", "Sent Date", () => MessageClass.Mail_SendDateTime, v => MessageClass.Mail_SendDateTime = v),
+            new Criterion(MAIL, "Mail_Subject", "Subject"),
+            new Criterion(MAIL, "Mail_body", "Body"),
+            new Criterion(MAIL, "Mail_To", "To"),
+            new Criterion(MAIL, "Mail_Form", "From"),
+            new Criterion(MAIL, "Mail_CC", "Cc"),
+            new Criterion(MAIL, "Mail_BCC", "Bcc"),
+            new Criterion(MAIL, "Mail_SenderName", "Sender Name"),
+            new Criterion(MAIL, "Mail_Attachment", "Attachment"),
+            new Criterion(MAIL, "Mail_InternetMsgId", "Internet Message Id"),
+            new Criterion(MAIL, "Mail_SendDateTime", "Sent Date"),
 
-            new Criterion(CALENDAR, "Calender_Subject", "Subject", () => MessageClass.Calender_Subject, v => MessageClass.Calender_Subject = v),
-            new Criterion(CALENDAR, "Calender_StartDate", "Start Date", () => MessageClass.Calender_StartDate, v => MessageClass.Calender_StartDate = v),
-            new Criterion(CALENDAR, "Calender_EndDate", "End Date", () => MessageClass.Calender_EndDate, v => MessageClass.Calender_EndDate = v),
-            new Criterion(CALENDAR, "Calender_Location", "Location", () => MessageClass.Calender_Location, v => MessageClass.Calender_Location = v),
-            new Criterion(CALENDAR, "Calender_To", "To", () => MessageClass.Calender_To, v => MessageClass.Calender_To = v),
-            new Criterion(CALENDAR, "Calender_CC", "Cc", () => MessageClass.Calender_CC, v => MessageClass.Calender_CC = v),
-            new Criterion(CALENDAR, "Calender_Bcc", "Bcc", () => MessageClass.Calender_Bcc, v => MessageClass.Calender_Bcc = v),
-            new Criterion(CALENDAR, "Calender_SenderName", "Sender Name", () => MessageClass.Calender_SenderName, v => MessageClass.Calender_SenderName = v),
-            new Criterion(CALENDAR, "Calender_Categories", "Categories", () => MessageClass.Calender_Categories, v => MessageClass.Calender_Categories = v),
-            new Criterion(CALENDAR, "Calender_Attachment", "Attachment", () => MessageClass.Calender_Attachment, v => MessageClass.Calender_Attachment = v),
+            new Criterion(CALENDAR, "Calender_Subject", "Subject"),
+            new Criterion(CALENDAR, "Calender_StartDate", "Start Date"),
+            new Criterion(CALENDAR, "Calender_EndDate", "End Date"),
+            new Criterion(CALENDAR, "Calender_Location", "Location"),
+            new Criterion(CALENDAR, "Calender_To", "To"),
+            new Criterion(CALENDAR, "Calender_CC", "Cc"),
+            new Criterion(CALENDAR, "Calender_Bcc", "Bcc"),
+            new Criterion(CALENDAR, "Calender_SenderName", "Sender Name"),
+            new Criterion(CALENDAR, "Calender_Categories", "Categories"),
+            new Criterion(CALENDAR, "Calender_Attachment", "Attachment"),
 
-            new Criterion(CONTACTS, "Contact_FullName", "Full Name", () => MessageClass.Contact_FullName, v => MessageClass.Contact_FullName = v),
-            new Criterion(CONTACTS, "Contact_MailAddress", "Mail Address", () => MessageClass.Contact_MailAddress, v => MessageClass.Contact_MailAddress = v),
-            new Criterion(CONTACTS, "Contact_MobileNo", "Mobile No", () => MessageClass.Contact_MobileNo, v => MessageClass.Contact_MobileNo = v),
-            new Criterion(CONTACTS, "Contact_HomePhoneNo", "Home Phone No", () => MessageClass.Contact_HomePhoneNo, v => MessageClass.Contact_HomePhoneNo = v),
-            new Criterion(CONTACTS, "Contact_JobTitles", "Job Title", () => MessageClass.Contact_JobTitles, v => MessageClass.Contact_JobTitles = v),
-            new Criterion(CONTACTS, "Contact_Company", "Company", () => MessageClass.Contact_Company, v => MessageClass.Contact_Company = v),
-            new Criterion(CONTACTS, "Contact_BusinessAddress", "Business Address", () => MessageClass.Contact_BusinessAddress, v => MessageClass.Contact_BusinessAddress = v),
-            new Criterion(CONTACTS, "Contact_Location", "Location", () => MessageClass.Contact_Location, v => MessageClass.Contact_Location = v),
-            new Criterion(CONTACTS, "Contact_Category", "Category", () => MessageClass.Contact_Category, v => MessageClass.Contact_Category = v),
-            new Criterion(CONTACTS, "Contact_BirthDay", "Birthday", () => MessageClass.Contact_BirthDay, v => MessageClass.Contact_BirthDay = v),
-            new Criterion(CONTACTS, "Contact_Subject", "Subject", () => MessageClass.Contact_Subject, v => MessageClass.Contact_Subject = v),
+            new Criterion(CONTACTS, "Contact_FullName", "Full Name"),
+            new Criterion(CONTACTS, "Contact_MailAddress", "Mail Address"),
+            new Criterion(CONTACTS, "Contact_MobileNo", "Mobile No"),
+            new Criterion(CONTACTS, "Contact_HomePhoneNo", "Home Phone No"),
+            new Criterion(CONTACTS, "Contact_JobTitles", "Job Title"),
+            new Criterion(CONTACTS, "Contact_Company", "Company"),
+            new Criterion(CONTACTS, "Contact_BusinessAddress", "Business Address"),
+            new Criterion(CONTACTS, "Contact_Location", "Location"),
+            new Criterion(CONTACTS, "Contact_Category", "Category"),
+            new Criterion(CONTACTS, "Contact_BirthDay", "Birthday"),
+            new Criterion(CONTACTS, "Contact_Subject", "Subject"),
 
-            new Criterion(TASK, "Task_Subject", "Subject", () => MessageClass.Task_Subject, v => MessageClass.Task_Subject = v),
-            new Criterion(TASK, "Task_StartDate", "Start Date", () => MessageClass.Task_StartDate, v => MessageClass.Task_StartDate = v),
-            new Criterion(TASK, "Task_DueDate", "Due Date", () => MessageClass.Task_DueDate, v => MessageClass.Task_DueDate = v),
-            new Criterion(TASK, "Task_Body", "Body", () => MessageClass.Task_Body, v => MessageClass.Task_Body = v),
-            new Criterion(TASK, "Task_status", "Status", () => MessageClass.Task_status, v => MessageClass.Task_status = v),
-            new Criterion(TASK, "Task_Categories", "Categories", () => MessageClass.Task_Categories, v => MessageClass.Task_Categories = v),
-            new Criterion(TASK, "Task_Companies", "Companies", () => MessageClass.Task_Companies, v => MessageClass.Task_Companies = v),
-            new Criterion(TASK, "Task_Attachment", "Attachment", () => MessageClass.Task_Attachment, v => MessageClass.Task_Attachment = v),
+            new Criterion(TASK, "Task_Subject", "Subject"),
+            new Criterion(TASK, "Task_StartDate", "Start Date"),
+            new Criterion(TASK, "Task_DueDate", "Due Date"),
+            new Criterion(TASK, "Task_Body", "Body"),
+            new Criterion(TASK, "Task_status", "Status"),
+            new Criterion(TASK, "Task_Categories", "Categories"),
+            new Criterion(TASK, "Task_Companies", "Companies"),
+            new Criterion(TASK, "Task_Attachment", "Attachment"),
 
-            new Criterion(JOURNAL, "Journal_Subject", "Subject", () => MessageClass.Journal_Subject, v => MessageClass.Journal_Subject = v),
-            new Criterion(JOURNAL, "Journal_Start", "Start Date", () => MessageClass.Journal_Start, v => MessageClass.Journal_Start = v),
-            new Criterion(JOURNAL, "Journal_Body", "Body", () => MessageClass.Journal_Body, v => MessageClass.Journal_Body = v),
-            new Criterion(JOURNAL, "Journal_EntryType", "Entry Type", () => MessageClass.Journal_EntryType, v => MessageClass.Journal_EntryType = v),
-            new Criterion(JOURNAL, "Journal_Categories", "Categories", () => MessageClass.Journal_Categories, v => MessageClass.Journal_Categories = v),
-            new Criterion(JOURNAL, "Journal_Companies", "Companies", () => MessageClass.Journal_Companies, v => MessageClass.Journal_Companies = v),
-            new Criterion(JOURNAL, "Journal_Attachment", "Attachment", () => MessageClass.Journal_Attachment, v => MessageClass.Journal_Attachment = v),
+            new Criterion(JOURNAL, "Journal_Subject", "Subject"),
+            new Criterion(JOURNAL, "Journal_Start", "Start Date"),
+            new Criterion(JOURNAL, "Journal_Body", "Body"),
+            new Criterion(JOURNAL, "Journal_EntryType", "Entry Type"),
+            new Criterion(JOURNAL, "Journal_Categories", "Categories"),
+            new Criterion(JOURNAL, "Journal_Companies", "Companies"),
+            new Criterion(JOURNAL, "Journal_Attachment", "Attachment"),
 
-            new Criterion(NOTES, "Notes_Subject", "Subject", () => MessageClass.Notes_Subject, v => MessageClass.Notes_Subject = v),
-            new Criterion(NOTES, "Notes_Body", "Body", () => MessageClass.Notes_Body, v => MessageClass.Notes_Body = v),
-            new Criterion(NOTES, "Notes_Categories", "Categories", () => MessageClass.Notes_Categories, v => MessageClass.Notes_Categories = v),
-            new Criterion(NOTES, "Notes_CreationTime", "Creation Time", () => MessageClass.Notes_CreationTime, v => MessageClass.Notes_CreationTime = v),
-            new Criterion(NOTES, "Notes_Size", "Size", () => MessageClass.Notes_Size, v => MessageClass.Notes_Size = v),
+            new Criterion(NOTES, "Notes_Subject", "Subject"),
+            new Criterion(NOTES, "Notes_Body", "Body"),
+            new Criterion(NOTES, "Notes_Categories", "Categories"),
+            new Criterion(NOTES, "Notes_CreationTime", "Creation Time"),
+            new Criterion(NOTES, "Notes_Size", "Size"),
         };
 
         //criteria shown (kinds the filter tab enabled) and their values when the form opened
@@ -145,15 +148,15 @@ namespace RalvoVik.View
                 l_chkCriterion.TabIndex = l_iIndex;
                 l_chkCriterion.Text = l_objThis.m_strLabel;
                 l_chkCriterion.UseVisualStyleBackColor = true;
-                l_chkCriterion.Checked = l_objThis.m_objGet();
+                l_chkCriterion.Checked = l_objThis.Get();
                 l_chkCriterion.CheckedChanged += delegate (object sender, EventArgs e)
                 {
-                    l_objThis.m_objSet(((CheckBox)sender).Checked);
+                    l_objThis.Set(((CheckBox)sender).Checked);
                 };
                 l_objPage.Controls.Add(l_chkCriterion);
 
                 m_lstShown.Add(l_objThis);
-                m_dicOriginal[l_objThis] = l_objThis.m_objGet();
+                m_dicOriginal[l_objThis] = l_objThis.Get();
                 l_iIndex++;
             }
 
@@ -169,7 +172,7 @@ namespace RalvoVik.View
             bool l_bAnyChecked = false;
             foreach (Criterion l_objCriterion in m_lstShown)
             {
-                if (l_objCriterion.m_objGet())
+                if (l_objCriterion.Get())
                 {
                     l_bAnyChecked = true;
                     break;
@@ -193,7 +196,7 @@ namespace RalvoVik.View
         {
             foreach (KeyValuePair<Criterion, bool> l_objPair in m_dicOriginal)
             {
-                l_objPair.Key.m_objSet(l_objPair.Value);
+                l_objPair.Key.Set(l_objPair.Value);
             }
 
             this.DialogResult = DialogResult.Cancel;
