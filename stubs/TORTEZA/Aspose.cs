@@ -11,12 +11,10 @@ namespace Aspose.Email.Storage.Pst
     public class PersonalStorage : IDisposable
     {
         private FileStream m_stream;
-        private XmlDocument m_document;
 
-        private PersonalStorage(FileStream p_stream, XmlDocument p_document)
+        private PersonalStorage(FileStream p_stream)
         {
             m_stream = p_stream;
-            m_document = p_document;
         }
 
         // Opens a stand-in store (UTF-8 XML with a PersonalStorage root) and keeps it open until Dispose.
@@ -39,8 +37,7 @@ namespace Aspose.Email.Storage.Pst
                 document.Load(stream);
                 if (document.DocumentElement == null || document.DocumentElement.Name != "PersonalStorage")
                     throw new XmlException("root element is not PersonalStorage");
-                stream.Position = 0;
-                return new PersonalStorage(stream, document);
+                return new PersonalStorage(stream);
             }
             catch (XmlException ex)
             {
@@ -56,7 +53,6 @@ namespace Aspose.Email.Storage.Pst
                 m_stream.Dispose();
                 m_stream = null;
             }
-            m_document = null;
         }
     }
 }
