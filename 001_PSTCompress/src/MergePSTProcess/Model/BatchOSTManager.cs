@@ -3267,6 +3267,11 @@ namespace RalvoVik.Model
         public void DisplayCount(int p_iCount, ItemInfo p_objItemInfo, string p_MailBoxName)
         {
             string METHOD_NAME = "DisplayCount";
+            if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
+            {
+                m_objMainForm.dataGridView_ExportDisplyReport.Invoke(new Action<int, ItemInfo, string>(DisplayCount), p_iCount, p_objItemInfo, p_MailBoxName);
+                return;
+            }
             try
             {
                 switch (p_objItemInfo.Type)
@@ -3364,6 +3369,11 @@ namespace RalvoVik.Model
         public void updateAttachmentCount(int p_AttachmentCount, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateCalCount";
+            if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
+            {
+                m_objMainForm.dataGridView_ExportDisplyReport.Invoke(new Action<int, string>(updateAttachmentCount), p_AttachmentCount, p_strMailBoxName);
+                return;
+            }
             m_TotalDuplicateCnt++;
 
             try
@@ -3388,6 +3398,11 @@ namespace RalvoVik.Model
         public void updateFailCount(int p_Failcount, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateFail";
+            if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
+            {
+                m_objMainForm.dataGridView_ExportDisplyReport.Invoke(new Action<int, string>(updateFailCount), p_Failcount, p_strMailBoxName);
+                return;
+            }
             m_TotalDuplicateCnt++;
             try
             {
@@ -3411,6 +3426,11 @@ namespace RalvoVik.Model
         public void updateDuplicateCount(int p_DuplicateCount, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateCalCount";
+            if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
+            {
+                m_objMainForm.dataGridView_ExportDisplyReport.Invoke(new Action<int, string>(updateDuplicateCount), p_DuplicateCount, p_strMailBoxName);
+                return;
+            }
             m_TotalDuplicateCnt++;
             try
             {
@@ -3756,7 +3776,7 @@ namespace RalvoVik.Model
 
                         if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
                         {
-                            m_objMainForm.dataGridView_DisplayExport.Invoke(new m_DelUpdtRow(UpdateRow));
+                            m_objMainForm.dataGridView_ExportDisplyReport.Invoke(new m_DelUpdtRow(UpdateRow));
                         }
 
                         if (m_objMainForm.f_CompressAttachments)
@@ -3838,14 +3858,14 @@ namespace RalvoVik.Model
                         {
                             if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
                             {
-                                m_objMainForm.dataGridView_ExportDisplyReport.Rows[fileCount].Cells[5].Value = "Stopped";
+                                m_objMainForm.dataGridView_ExportDisplyReport.Invoke(new Action(() => m_objMainForm.dataGridView_ExportDisplyReport.Rows[fileCount].Cells[5].Value = "Stopped"));
                             }
                         }
                         else
                         {
                             if (m_objMainForm.dataGridView_ExportDisplyReport.InvokeRequired)
                             {
-                                m_objMainForm.dataGridView_DisplayExport.Invoke(new m_DelUpdtRow1(UpdateRow1));
+                                m_objMainForm.dataGridView_ExportDisplyReport.Invoke(new m_DelUpdtRow1(UpdateRow1));
                             }
                         }
 
