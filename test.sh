@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 need=""
-for p in mono-devel libgdiplus xvfb xauth wkhtmltopdf; do
+for p in mono-devel libgdiplus xvfb xauth wkhtmltopdf poppler-utils; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
