@@ -150,6 +150,8 @@ namespace PSTCompress.Tests
 
                 w.Click("btn_Home_Click");
                 Assert.Same(w.Get<TabPage>("tpAdd"), w.Get<TabControl>("tabMergeOST").SelectedTab);
+                Assert.True(w.Get<ToolStripMenuItem>("ToolStripMenuItem_AddFile").Enabled);
+                Assert.True(w.Get<ToolStripMenuItem>("ToolStripMenuItem_AddFolder").Enabled);
                 w.AddAndScan(src);
                 w.Compress();
                 Assert.Equal(15, Read(Path.Combine(w.Folder, "PrinoVex PST Compress(1)", "big.pst")).Descendants("Mail").Count());

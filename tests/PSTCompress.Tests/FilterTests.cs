@@ -131,6 +131,16 @@ namespace PSTCompress.Tests
             {
                 using (var w = new Wizard())
                 {
+                    // ticked, then unticked: no size filter, so the attachment is zipped
+                    w.Get<RadioButton>("rdioButtonExtractSaveAndCompressAttachments").Checked = true;
+                    w.AddAndScan(w.Store("a.pst", StoreFolder("Inbox", "Inbox", Mail("sized", attachments: Attachment("scan.pdf", 500)))));
+                    ToFilterTab(w);
+                    w.Get<CheckBox>("sysSplitPSTChkb").Checked = true;
+                    w.Get<CheckBox>("sysSplitPSTChkb").Checked = false;
+                    Assert.Equal(new[] { "scan.zip" }, Attachments(Run(w), "sized"));
+                }
+                using (var w = new Wizard())
+                {
                     string output = RunWithSizeLimit(w, "MB", 50, Attachment("big.bin", 50 * 1024 * 1024), Attachment("small.bin", 100 * 1024));
                     Assert.Equal(new[] { "small.bin" }, Attachments(output, "sized"));
                 }
