@@ -67,6 +67,12 @@ namespace PSTCompress.Tests
                 presenter.AddFolder(none);
                 Assert.Contains("The Current folder does not content any PST file (s)", w.Messages);
                 Assert.Equal(3, w.Form.dataGridView_Display.RowCount);
+
+                // a CSV list of paths: the listed one skipped, the new one listed as Add File lists it
+                string d = Pst(w, Path.Combine(w.Folder, "csv"), "d.pst");
+                File.WriteAllLines(Path.Combine(w.Folder, "list.csv"), new[] { a, d });
+                presenter.AddCSVFile(Path.Combine(w.Folder, "list.csv"));
+                Assert.Equal(new[] { a, b, c, d }.OrderBy(p => p), Listed(w).OrderBy(p => p));
             }
         }
 
@@ -78,7 +84,7 @@ namespace PSTCompress.Tests
             {
                 string a = Pst(w, w.Folder, "a.pst");
                 string b = Pst(w, Path.Combine(w.Folder, "sub"), "b.pst");
-                string c = Pst(w, Path.Combine(w.Folder, "sub", "deeper"), "c.pst");
+                string c = Pst(w, Path.Combine(w.Folder, "sub", ".deeper"), "c.pst");   // a hidden folder
                 File.WriteAllText(Path.Combine(w.Folder, "sub", "note.txt"), "not a pst");
                 string empty = Path.Combine(w.Folder, "empty");
                 Directory.CreateDirectory(empty);

@@ -193,7 +193,7 @@ namespace RalvoVik.Presenter
                             }
 
                             m_objAttr = File.GetAttributes(m_strDir);
-                            if ((m_objAttr == (FileAttributes.ReadOnly | FileAttributes.Directory)) || (m_objAttr == FileAttributes.Directory))
+                            if ((m_objAttr & FileAttributes.Directory) == FileAttributes.Directory && (m_objAttr & (FileAttributes.System | FileAttributes.ReparsePoint)) == 0)
                             {
                                 SearchDrive(m_strDir);
                             }

@@ -238,7 +238,7 @@ namespace RalvoVik.Presenter
                             {
                                 try
                                 {
-                                    if (row.Cells[3].Value.ToString() == line)
+                                    if (row.Cells[1].Value.ToString() == line)
                                     {
                                         i++;
                                     }
@@ -250,12 +250,12 @@ namespace RalvoVik.Presenter
                             }
                             if (i == 0)
                             {
-                                m_objMainFormView.dataGridView_Display.Rows.Add(RalvoVik.Properties.Resources.Outlook_16, fileName, (fileSizeLong/1024).ToString() + " KB", line);
+                                m_objMainFormView.dataGridView_Display.Rows.Add(RalvoVik.Properties.Resources.Outlook_16, line, fileSizeLong/1024);
                             }
                         }
                         else
                         {
-                            m_objMainFormView.dataGridView_Display.Rows.Add(RalvoVik.Properties.Resources.Outlook_16, fileName, (fileSizeLong/1024).ToString() + " KB", line);
+                            m_objMainFormView.dataGridView_Display.Rows.Add(RalvoVik.Properties.Resources.Outlook_16, line, fileSizeLong/1024);
                         }
                         
                     }
@@ -293,7 +293,9 @@ namespace RalvoVik.Presenter
                 m_objBatchOSTManager.Export(p_ExportType, p_NamingConvntn, p_DestPath, m_CIndex);
             }
             catch (Exception ex)
-            { }
+            {
+                m_objLogFile.Error(CLASS_NAME + " ->StartExport", ex);
+            }
 
         }
 
@@ -310,7 +312,9 @@ namespace RalvoVik.Presenter
                 m_objBatchOSTManager.CheckOutlook();
             }
             catch (Exception ex)
-            { }
+            {
+                m_objLogFile.Error(CLASS_NAME + " ->CheckOutlookDetails", ex);
+            }
         }
         # endregion
     }
