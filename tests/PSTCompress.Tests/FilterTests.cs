@@ -111,8 +111,8 @@ namespace PSTCompress.Tests
             }
         }
 
-        /// <summary>Size filter "more than" with the given limit; returns the output folder.</summary>
-        private static string RunWithSizeLimit(Wizard w, string unit, int value, params XElement[] attachments)
+        /// <summary>Size filter "more than" with the given limit (the box then unticked and ticked again if asked); returns the output folder.</summary>
+        private static string RunWithSizeLimit(Wizard w, string unit, int value, bool tickAgain, params XElement[] attachments)
         {
             string src = w.Store("a.pst", StoreFolder("Inbox", "Inbox", Mail("sized", attachments: attachments)));
             w.AddAndScan(src);
@@ -121,6 +121,11 @@ namespace PSTCompress.Tests
             w.Get<ComboBox>("cmbSelectMbGb").SelectedItem = unit;
             w.Get<NumericUpDown>("numericUpDown1").Value = value;
             w.Get<RadioButton>("rb_MoreThan").Checked = true;
+            if (tickAgain)
+            {
+                w.Get<CheckBox>("sysSplitPSTChkb").Checked = false;
+                w.Get<CheckBox>("sysSplitPSTChkb").Checked = true;
+            }
             return Run(w);
         }
 
@@ -141,17 +146,18 @@ namespace PSTCompress.Tests
                 }
                 using (var w = new Wizard())
                 {
-                    string output = RunWithSizeLimit(w, "MB", 50, Attachment("big.bin", 50 * 1024 * 1024), Attachment("small.bin", 100 * 1024));
+                    // "more than" chosen, then the box unticked and ticked again: still "more than"
+                    string output = RunWithSizeLimit(w, "MB", 50, true, Attachment("big.bin", 50 * 1024 * 1024), Attachment("small.bin", 100 * 1024));
                     Assert.Equal(new[] { "small.bin" }, Attachments(output, "sized"));
                 }
                 using (var w = new Wizard())
                 {
-                    string output = RunWithSizeLimit(w, "MB", 2048, Attachment("small.bin", 100 * 1024));
+                    string output = RunWithSizeLimit(w, "MB", 2048, false, Attachment("small.bin", 100 * 1024));
                     Assert.Equal(new[] { "small.bin" }, Attachments(output, "sized"));
                 }
                 using (var w = new Wizard())
                 {
-                    string output = RunWithSizeLimit(w, "GB", 1, Attachment("small.bin", 100 * 1024));
+                    string output = RunWithSizeLimit(w, "GB", 1, false, Attachment("small.bin", 100 * 1024));
                     Assert.Equal(new[] { "small.bin" }, Attachments(output, "sized"));
                 }
             }
@@ -199,6 +205,7 @@ namespace PSTCompress.Tests
                     w.Click("btnNextafterFilter_Click");
                     Assert.Contains("Please enter the file types that you want to Exclude/Include", w.Messages);
                     Assert.Same(w.Get<TabPage>("tbFilter"), w.Get<TabControl>("tabMergeOST").SelectedTab);
+                    Assert.True(w.Get<Button>("btn_Home").Enabled);
                 }
             }
         }
@@ -224,6 +231,14 @@ namespace PSTCompress.Tests
                 ((CheckBox)dialog.Controls.Find("chk_Mail_body", true).Single()).Checked = true;
                 Assert.True(((CheckBox)dialog.Controls.Find("chk_Mail_Subject", true).Single()).Checked);
                 Assert.True(dialog.ApplyCriteria());
+
+                // a criterion ticked, then the dialog closed from its title bar: the criteria stay as OK left them
+                Func<RemoveDuplicateOptionForm> criteria = () => new RemoveDuplicateOptionForm(true, false, false, false, false, true);
+                var closed = criteria();
+                closed.Show();
+                ((CheckBox)closed.Controls.Find("chk_Mail_To", true).Single()).Checked = true;
+                closed.Close();
+                Assert.False(((CheckBox)criteria().Controls.Find("chk_Mail_To", true).Single()).Checked);
 
                 string output = Run(w);
                 var subjects = Read(Path.Combine(output, "a.pst")).Descendants("Mail").Select(m => (string)m.Element("Subject") + "/" + (string)m.Element("Body"));

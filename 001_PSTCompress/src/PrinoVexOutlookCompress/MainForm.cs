@@ -127,6 +127,10 @@ namespace RalvoVik
             {
                 m_filterType = true;
             }
+            else
+            {
+                m_filterType = false;
+            }
 
             m_bProcessFlag = true;
 
@@ -214,6 +218,10 @@ namespace RalvoVik
                 if (txtbxIncludeExclude.Text.Equals("( For Example txt,doc,pdf )") || txtbxIncludeExclude.Text.Equals(""))
                 {
                     SysUtil.ShowAlert(RalvoVik.Classes.MessageClass.strAppName, "Please enter the file types that you want to Exclude/Include");
+                    btn_Home.Enabled = true;
+                    f_tabSelectFilter = true;
+                    f_tabSelectMergeJoin = false;
+                    m_bProcessFlag = false;
                     return;
                 }
             }
@@ -262,7 +270,12 @@ namespace RalvoVik
                 }
                 processCompleted = true;
 
-                if (processCompleted && !isStopF)
+                if (e.Error != null)
+                {
+                    m_objLogFile.Error("F_objBGWork_RunWorkerCompleted()-> :" + e.Error.Message);
+                    SysUtil.ShowAlert(MessageClass.strAppName, "The PST files could not be compressed: " + e.Error.Message, Choice.OK, IconType.Error);
+                }
+                else if (processCompleted && !isStopF)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppName, "The PST files have been compressed successfully.", Choice.OK, IconType.Information);
                 }
@@ -570,6 +583,10 @@ namespace RalvoVik
         private void rdobtnMergePst_CheckedChanged(object sender, EventArgs e)
         {
             bool p = true;
+            if (!((RadioButton)sender).Checked)
+            {
+                return;
+            }
 
             if (dataGridView_Display.RowCount < 2)
             {
@@ -605,6 +622,7 @@ namespace RalvoVik
             btnchnageExistingFile.Visible = true;
             lblWithDefltOutlookProf.Visible = false;
             lblMsOutlookProf.Enabled = true;
+            m_MergeInOutlookProfile = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -717,8 +735,9 @@ namespace RalvoVik
                         txbDestExistingpst.Text = "";
                     }
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    m_objLogFile.Error("btnstop_Click()-> :" + ex.Message);
                 }
 
 

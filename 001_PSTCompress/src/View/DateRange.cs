@@ -53,8 +53,9 @@ namespace RalvoVik.View
             {
                 AddDateRange();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                SysUtil.ShowAlert(MessageClass.strAppName, ex.Message, Choice.OK, IconType.Error);
             }
         }
 

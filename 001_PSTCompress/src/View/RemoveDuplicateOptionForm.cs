@@ -203,6 +203,21 @@ namespace RalvoVik.View
             this.Close();
         }
 
+        //---------------------------------------------------------
+        //Purpose : closed without OK (title bar, Esc): the flags go back as Cancel puts them
+        //---------------------------------------------------------
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (this.DialogResult != DialogResult.OK)
+            {
+                foreach (KeyValuePair<Criterion, bool> l_objPair in m_dicOriginal)
+                {
+                    l_objPair.Key.Set(l_objPair.Value);
+                }
+            }
+            base.OnFormClosing(e);
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             try
