@@ -48,6 +48,8 @@ namespace PSTCompress.Tests
             {
                 w.Click("btnNext_Click");
                 Assert.Contains("Please select at least 1 PST file to proceed.", w.Messages);
+                Assert.True(w.Get<ToolStripMenuItem>("ToolStripMenuItem_AddFile").Enabled);
+                Assert.False(w.Get<PictureBox>("pictureBox1").Visible);
 
                 w.AddAndScan(Source(w));
                 TreeNode root = w.Form.tveFolderList.Nodes[0];
@@ -58,6 +60,13 @@ namespace PSTCompress.Tests
                 Assert.True(file.Nodes[0].Nodes[0].Checked);
                 Assert.Same(w.Get<TabPage>("tpMerge"), w.Get<TabControl>("tabMergeOST").SelectedTab);
 
+                // Back answered No: the scan and the tab stay as they are
+                w.Reply = DialogResult.No;
+                w.Click("btnBack_Click");
+                Assert.Same(w.Get<TabPage>("tpMerge"), w.Get<TabControl>("tabMergeOST").SelectedTab);
+                Assert.False(w.Get<ToolStripMenuItem>("ToolStripMenuItem_AddFile").Enabled);
+                Assert.False((bool)typeof(RalvoVik.Model.BatchOSTManager).GetField("scanStop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(w.Batch));
+                w.Reply = DialogResult.Yes;
                 w.Click("btnBack_Click");
                 Assert.Contains("This will clear all scanned data. Do you want to go back to Home?", w.Messages);
                 Assert.Same(w.Get<TabPage>("tpAdd"), w.Get<TabControl>("tabMergeOST").SelectedTab);

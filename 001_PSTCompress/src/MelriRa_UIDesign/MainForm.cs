@@ -525,8 +525,9 @@ namespace RalvoVik
                         btn_MergePST.Enabled = false;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    m_objLogFile.Error(CLASS_NAME + " ->" + CURRENT_METHOD_NAME, ex);
                 }
             }
             catch (Exception ex)
@@ -724,7 +725,7 @@ namespace RalvoVik
 
                 foreach (Process privateProcess in processes)
                 {
-                    if (privateProcess.ProcessName.StartsWith(name))
+                    if (privateProcess.ProcessName.StartsWith(name) && privateProcess.Id == Process.GetCurrentProcess().Id)
                     {
                         privateProcess.Kill();
                     }

@@ -195,9 +195,9 @@ namespace RalvoVik
                             m_objMainFormPresenter.m_objBatchOSTManager.m_obj_report.SaveReport(m_objMainFormPresenter.m_objBatchOSTManager.FailedReport);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    m_objLogFile.Error("btn_stopMerge_Click()-> :" + ex.Message);
                 }
 
                 processName = Assembly.GetExecutingAssembly().GetName().Name;
@@ -206,7 +206,7 @@ namespace RalvoVik
 
                 foreach (Process Proc in MyProcesses)
                 {
-                    if (Proc.ProcessName.StartsWith(processName))
+                    if (Proc.ProcessName.StartsWith(processName) && Proc.Id == Process.GetCurrentProcess().Id)
                     {
                         Proc.Kill();
                     }
@@ -445,16 +445,16 @@ namespace RalvoVik
         {
             try
             {
-                ToolStripMenuItem_AddFile.Enabled = true;
-                ToolStripMenuItem_AddFolder.Enabled = true;
-                if (combOutlookProfile.Items.Count > 0)
-                {
-                    combOutlookProfile.Items.Clear();
-                }
-
-                stopScan();
                 if (SysUtil.ShowAlert("PrinoVex PST Compress", "This will clear all scanned data. Do you want to go back to Home?", Choice.YesNo, IconType.Question) == DialogResult.Yes)
                 {
+                    ToolStripMenuItem_AddFile.Enabled = true;
+                    ToolStripMenuItem_AddFolder.Enabled = true;
+                    if (combOutlookProfile.Items.Count > 0)
+                    {
+                        combOutlookProfile.Items.Clear();
+                    }
+
+                    stopScan();
 
                     m_bProcessFlagStart = false;
                     tabMergeOST.SelectedTab = tpAdd;
@@ -509,6 +509,7 @@ namespace RalvoVik
             removeDuplicateform = new RalvoVik.View.RemoveDuplicateOptionForm(chbMailFilter.Checked, ckbCalFilter.Checked, chbContactsFilter.Checked, chbTaskFilter.Checked, chbJournalFilter.Checked, chbNotesFilter.Checked);
             removeDuplicateform.EventcheckChangeSkipCheckbox += new RalvoVik.View.RemoveDuplicateOptionForm.checkChangeSkipCheckbox(RemoveDuplicateform_EventcheckChangeSkipCheckbox);
             removeDuplicateform.ShowDialog();
+            removeDuplicateform.Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -548,7 +549,7 @@ namespace RalvoVik
                         m_DestinationPath = "";
                     }
                 }
-                btn_MergePST.Enabled = true;
+                btn_MergePST.Enabled = !string.IsNullOrEmpty(txtdestMergeNew.Text);
             }
             catch (Exception)
             {
@@ -596,6 +597,9 @@ namespace RalvoVik
                 if (dataGridView_Display.RowCount < 1)
                 {
                     SysUtil.ShowAlert(MessageClass.strAppTitle, "Please select at least 1 PST file to proceed.", Choice.OK, IconType.Error);
+                    pictureBox1.Visible = false;
+                    ToolStripMenuItem_AddFile.Enabled = true;
+                    ToolStripMenuItem_AddFolder.Enabled = true;
                     return;
                 }
 
@@ -647,6 +651,11 @@ namespace RalvoVik
         {
             m_folderprocess = false;
             pictureBox1.Visible = false;
+            if (e.Error != null)
+            {
+                m_objLogFile.Error("F_objBagW_RunWorkerCompleted()-> :" + e.Error.Message);
+                SysUtil.ShowAlert(MessageClass.strAppName, "The PST files could not be scanned: " + e.Error.Message, Choice.OK, IconType.Error);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -669,6 +678,11 @@ namespace RalvoVik
         {
             try
             {
+                if (!((RadioButton)sender).Checked)
+                {
+                    tveFolderList.Enabled = true;
+                    return;
+                }
                 tveFolderList.Enabled = false;
                 TreeNode tn = tveFolderList.Nodes[0];
                 if (tn.Checked)

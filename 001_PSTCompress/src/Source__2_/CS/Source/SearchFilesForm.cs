@@ -579,7 +579,7 @@ namespace RalvoVik.View
                 if (e.RowIndex >= 0)
                     {
                     //Modify data sorce table with update for checkbox value
-                    if ((bool)dataGridviewForSearchFiles.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == true)
+                    if ((bool)dataGridviewForSearchFiles.Rows[e.RowIndex].Cells[0].Value == true)
                         dataGridviewForSearchFiles.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = true;
                     else
                         dataGridviewForSearchFiles.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = false;
@@ -600,7 +600,7 @@ namespace RalvoVik.View
                     }
 
                 //check for all checked to equal to grid rows count to uncheck header
-                if (l_iCountIsAllChecked == dataGridviewForSearchFiles.Rows.Count)
+                if (l_iCountIsAllChecked == dataGridviewForSearchFiles.Rows.Count && m_CheckboxHeader.Checked)
                     {
                     m_bIIsAllUNcheck = true;
                     m_CheckboxHeader.Checked = false;
