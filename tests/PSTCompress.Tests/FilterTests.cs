@@ -217,7 +217,8 @@ namespace PSTCompress.Tests
             using (var w = new Wizard())
             {
                 string src = w.Store("a.pst", StoreFolder("Inbox", "Inbox",
-                    Mail("Hello", body: "first"), Mail("Hello", body: "first"), Mail("Hello", body: "second"), Mail("Other", body: "first")));
+                    Mail("Hello", body: "first"), Mail("Hello", body: "first"), Mail("Hello", body: "second"), Mail("Other", body: "first"),
+                    Mail("Hello", body: "да"), Mail("Hello", body: "не")));
                 w.AddAndScan(src);
                 ToFilterTab(w);
                 w.Get<CheckBox>("sysChbSkipDuplicateItems").Checked = true;
@@ -242,7 +243,7 @@ namespace PSTCompress.Tests
 
                 string output = Run(w);
                 var subjects = Read(Path.Combine(output, "a.pst")).Descendants("Mail").Select(m => (string)m.Element("Subject") + "/" + (string)m.Element("Body"));
-                Assert.Equal(new[] { "Hello/first", "Hello/second", "Other/first" }, subjects);
+                Assert.Equal(new[] { "Hello/first", "Hello/second", "Other/first", "Hello/да", "Hello/не" }, subjects);
                 Assert.Equal(1, w.Form.dataGridView_ExportDisplyReport.Rows[0].Cells["duplicate_items"].Value);
             }
         }

@@ -3803,7 +3803,7 @@ namespace RalvoVik.Model
         private string createMD5Hash(string input)
         {
             MD5 md5 = System.Security.Cryptography.MD5.Create();
-            byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input.ToLower());
+            byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(input.ToLower());
             byte[] hash = md5.ComputeHash(inputBytes);
 
             StringBuilder sb = new StringBuilder();
