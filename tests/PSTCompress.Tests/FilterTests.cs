@@ -272,6 +272,9 @@ namespace PSTCompress.Tests
                 Assert.Equal("Agenda\nFrom: the minutes", body("Notes").TrimEnd());
                 Assert.StartsWith("Thanks.", body("RE: Html"));
                 Assert.DoesNotContain("See.", body("RE: Html"));
+                string html = (string)Read(Path.Combine(output, "a.pst")).Descendants("Mail").Single(m => (string)m.Element("Subject") == "RE: Html").Element("HTMLBody");
+                Assert.StartsWith("<html><body><p>Thanks.</p>", html);
+                Assert.DoesNotContain("See.", html);
             }
         }
 

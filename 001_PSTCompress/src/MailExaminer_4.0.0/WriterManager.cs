@@ -707,7 +707,8 @@ namespace RalvoVik.Model
                         m_objLogFile.Error(CLASS_NAME + " ->removeRepliedText", ex);
                     }
                 }
-                p_Mail.HTMLBody = p_Mail.Body = eml.Body;
+                p_Mail.HTMLBody = eml.HtmlBody;
+                p_Mail.Body = eml.Body;
                 eml.Save(p_Mail.m_strEMLFilePath);
             }
             catch (Exception ex)
