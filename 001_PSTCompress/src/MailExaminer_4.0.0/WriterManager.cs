@@ -671,12 +671,12 @@ namespace RalvoVik.Model
                                 eml.Body.Contains("----- Original Message -----"))
                             {
                                 int strIndex = eml.Body.IndexOf("-----Original Message-----");
+                                if (strIndex < 0)
+                                {
+                                    strIndex = eml.Body.IndexOf("----- Original Message -----");
+                                }
                                 while (strIndex > 0)
                                 {
-                                    if (strIndex < 0)
-                                    {
-                                        strIndex = eml.Body.IndexOf("----- Original Message -----");
-                                    }
                                     if (strIndex > 0)
                                     {
                                         string td = eml.Body;
