@@ -1011,7 +1011,7 @@ namespace RalvoVik.Model
                 CreateParams objCreateParams = new CreateParams();
                 
                 Dater = FinalBodyPath + PdfBodyName + ".pdf";
-                if (File.Exists(Dater))
+                while (File.Exists(Dater))
                 {
                     Dater = FinalBodyPath + PdfBodyName + "(" + cnt.ToString() + ")" + ".pdf"; cnt++;
                     m_iCount += 1;
