@@ -1171,6 +1171,11 @@ namespace RalvoVik.Model
                             m_objBatchOSTManager.StopProcess();
                         }
                     }
+                    else
+                    {
+                        m_iMailCount = m_iMailCount - 1;
+                        throw;
+                    }
                 }
 
                 m_objBatchOSTManager.updateMailsCount(m_iMailCount, m_MailBoxName);
