@@ -1257,6 +1257,7 @@ namespace RalvoVik.Model
             bool PathChanged = false;
             try
             {
+                m_PathChanged = false;
                 if (p_FilePath.Length > 250)
                 {
                     m_PathChanged = true;
