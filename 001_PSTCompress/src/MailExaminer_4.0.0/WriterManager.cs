@@ -1335,6 +1335,7 @@ namespace RalvoVik.Model
                 {
                     DestFilePath = FinalBodyPath + MsgBodyName + "(" + cnt.ToString() + ")" + ".msg"; cnt++;
                 }
+                MsgBodyName = Path.GetFileNameWithoutExtension(DestFilePath);
 
                 objCreateParams.DestinationFileNameWithoutExtension = MsgBodyName;
                 objCreateParams.DestinationFolderPath = FinalBodyPath;
