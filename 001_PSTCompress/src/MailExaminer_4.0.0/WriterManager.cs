@@ -3178,6 +3178,7 @@ namespace RalvoVik.Model
                                     System.IO.Directory.CreateDirectory(DestinationFilePath);
                                 int FilesLength = Directory.GetFiles(DestinationFilePath).Length;
                                 DestinationFilePath = m_FinalPath + @"\CDTPL\" + ++FilesLength + FileExtension;
+                                DestinationFolderPath = DestinationFilePath;
                             }
                             else
                             {
