@@ -3406,7 +3406,7 @@ namespace RalvoVik.Model
                 {
                     m_bRemoveDuplicates = true;
                 }
-                if (m_objMainForm.chkBox_RemoveDuplicates.Checked == true)
+                if (m_objMainForm.chkBox_ExcludeDelItems.Checked == true)
                 {
                     m_bExcludeDeletedItems = true;
                 }
