@@ -20,12 +20,12 @@ namespace PSTCompress.Tests
         private static readonly FieldInfo MaxPSTSize = typeof(MessageClass).GetField("MaxPSTSize", BindingFlags.Static | BindingFlags.NonPublic);
 
         // Inbox: a mail with an attachment, a duplicate pair, and a mail that alone is larger than the PST size limit
-        // the test sets (the writer refuses it); a subfolder and a calendar folder.
+        // the test sets (the writer refuses it); a subfolder and a calendar folder with a comma in its name.
         private static string Source(Wizard w) => w.Store("a.pst",
             StoreFolder("Inbox", "Inbox", Mail("Figures", attachments: Attachment("figures.txt", 20000)), Mail("Same"), Mail("Same"),
                 Mail("Huge", body: new string('x', 30000)),
                 StoreFolder("Projects", "Inbox", Mail("Plan", attachments: Attachment("plan.txt", 300)))),
-            StoreFolder("Calendar", "Calendar", new XElement("AppointmentItem", new XElement("Subject", "Review"),
+            StoreFolder("Calendar, 2024", "Calendar", new XElement("AppointmentItem", new XElement("Subject", "Review"),
                 new XElement("Start", "2024-03-04T10:00:00"), new XElement("End", "2024-03-04T11:00:00"))));
 
         /// <summary>Scans the source, ticks Skip duplicate items (default criteria) and, if asked, the PDF report format, and compresses
@@ -65,7 +65,7 @@ namespace PSTCompress.Tests
                     "Folder Path,Total Item Count,Mails,Calendar,Contacts,Distribution List,Journals,Task,Notes,Failed Count,Attachment Count",
                     @"a.pst\Inbox,4,2,0,0,0,0,0,0,1,1,",
                     @"a.pst\Inbox\Projects,1,1,0,0,0,0,0,0,0,1,",
-                    @"a.pst\Calendar,1,0,1,0,0,0,0,0,0,0,",
+                    @"""a.pst\Calendar, 2024"",1,0,1,0,0,0,0,0,0,0,",
                 }, Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")));
 
                 string[] attachments = Lines(Path.Combine(report, "Attachment Export Report", "a.pst.csv"));
@@ -96,7 +96,7 @@ namespace PSTCompress.Tests
                 Assert.Contains("Folder Path", export);
                 Assert.Contains(@"a.pst\Inbox 4 2 0 0 0 0 0 0 1 1", export);
                 Assert.Contains(@"a.pst\Inbox\Projects 1 1 0 0 0 0 0 0 0 1", export);
-                Assert.Contains(@"a.pst\Calendar 1 0 1 0 0 0 0 0 0 0", export);
+                Assert.Contains(@"a.pst\Calendar, 2024 1 0 1 0 0 0 0 0 0 0", export);
                 Assert.DoesNotContain("Removed", export);
 
                 string attachments = PdfText(Path.Combine(report, "Attachment Export Report", "a.pst.pdf"));

@@ -33,7 +33,10 @@ namespace BelteNia
                         sb.AppendLine();
                         for (int k = 0; k < p_dataTable.Columns.Count; k++)
                         {
-                            sb.Append(l_EachMessageRow[k].ToString() + ",");
+                            string l_value = l_EachMessageRow[k].ToString();
+                            if (l_value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+                                l_value = "\"" + l_value.Replace("\"", "\"\"") + "\"";
+                            sb.Append(l_value + ",");
                         }
                     }
 
