@@ -40,10 +40,12 @@ namespace BelteNia
                         }
                     }
 
-                    StreamWriter l_textWriter = new StreamWriter(p_reportPath, true);
-                    l_textWriter.Write(sb.ToString());
-                    l_textWriter.Flush();
-                    l_textWriter.Close();
+                    using (StreamWriter l_textWriter = new StreamWriter(p_reportPath, true))
+                    {
+                        l_textWriter.Write(sb.ToString());
+                        l_textWriter.Flush();
+                        l_textWriter.Close();
+                    }
 
                     l_bReportCreated = true;
                 }
@@ -77,10 +79,12 @@ namespace BelteNia
                         sb.Append(column + ",");
                     }
 
-                    StreamWriter l_textWriter = new StreamWriter(p_reportPath, false);
-                    l_textWriter.Write(sb.ToString().TrimEnd(new char[] { ',' }));
-                    l_textWriter.Flush();
-                    l_textWriter.Close();
+                    using (StreamWriter l_textWriter = new StreamWriter(p_reportPath, false))
+                    {
+                        l_textWriter.Write(sb.ToString().TrimEnd(new char[] { ',' }));
+                        l_textWriter.Flush();
+                        l_textWriter.Close();
+                    }
                 }
             }
             catch (Exception err)
