@@ -8,7 +8,10 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using BelteNia;
+using PrinoVexReport;
 using RalvoVik.Classes;
+using TORTEZA.MailExaminerCommon;
 using Xunit;
 using static PSTCompress.Tests.Wizard;
 
@@ -78,6 +81,11 @@ namespace PSTCompress.Tests
 
                 Assert.Equal(new[] { "FolderPath,Subject,Duplicate Item Count,Fail Duplicate Item Count", @"a.pst\Inbox,Same,1,0," },
                     Lines(Path.Combine(report, "Duplicate Report", "a.csv")));
+
+                // A report whose file cannot be made (a folder stands in its place) or whose columns repeat is not reported as begun.
+                IReport csv = new ReportGenerator();
+                Assert.False(csv.GenerateReport(new ReportDetails { m_reportPath = report }, new List<string> { "A" }));
+                Assert.False(csv.GenerateReport(new ReportDetails { m_reportPath = Path.Combine(w.Folder, "b.csv") }, new List<string> { "A", "A" }));
             }
         }
 

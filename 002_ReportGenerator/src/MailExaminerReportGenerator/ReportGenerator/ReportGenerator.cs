@@ -30,6 +30,7 @@ namespace BelteNia
         bool IReport.GenerateReport(ReportDetails p_reportDetails, List<string> p_ColumnNames)
         {
             string l_newReportFilePath = string.Empty;
+            bool l_bReportCreated = false;
             try
             {
                 l_newReportFilePath = GetFileNameifAlreadyExists(p_reportDetails.m_reportPath);
@@ -39,11 +40,11 @@ namespace BelteNia
                 {
                     case m_ReportFormat.CSV:
                         GenerateCSVReport l_CSVReport = new GenerateCSVReport();
-                        l_CSVReport.GenerateReport(l_newReportFilePath, p_ColumnNames);
+                        l_bReportCreated = l_CSVReport.GenerateReport(l_newReportFilePath, p_ColumnNames);
                         break;
                     case m_ReportFormat.PDF:
                         GeneratePDFReport l_PDFReport = new GeneratePDFReport();
-                        l_PDFReport.GenerateReport(p_reportDetails, p_ColumnNames);
+                        l_bReportCreated = l_PDFReport.GenerateReport(p_reportDetails, p_ColumnNames);
                         break;
                 }
 
@@ -53,9 +54,10 @@ namespace BelteNia
             catch (Exception err)
             {
                 m_objLogFile.LogError("ReportGenerator", "SetReportColumnNames", err);
+                return false;
             }
 
-            return true;
+            return l_bReportCreated;
         }
 
         /// <summary>
@@ -100,6 +102,7 @@ namespace BelteNia
             catch (Exception err)
             {
                 m_objLogFile.LogError("ReportGenerator", "InitializeDataTable", err);
+                throw;
             }
         }
 
@@ -355,6 +358,7 @@ namespace BelteNia
             catch (Exception err)
             {
                 m_objLogFile.LogError("ReportGenerator", "GetFileNameifAlreadyExists", err);
+                throw;
             }
 
             return newfilepath;
