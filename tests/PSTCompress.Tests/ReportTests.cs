@@ -110,6 +110,15 @@ namespace PSTCompress.Tests
                 string attachments = PdfText(Path.Combine(report, "Attachment Export Report", "a.pst.pdf"));
                 Assert.Contains(@"a.pst\Inbox Figures Removed 1 0", attachments);
                 Assert.Contains(@"a.pst\Inbox Mail Huge", PdfText(Path.Combine(report, "Fail Report", "a.pst.pdf")));
+
+                // Where wkhtmltopdf cannot be run, the PDF is not reported as saved.
+                IReport pdf = new ReportGenerator();
+                var details = new ReportDetails { m_reportPath = Path.Combine(w.Folder, "b.pdf"), m_format = m_ReportFormat.PDF };
+                Assert.True(pdf.GenerateReport(details, new List<string> { "A" }));
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", "");
+                try { Assert.False(pdf.SaveReport(details)); }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
             }
         }
 

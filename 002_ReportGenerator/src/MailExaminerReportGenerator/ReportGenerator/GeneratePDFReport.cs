@@ -157,6 +157,7 @@ namespace BelteNia
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
