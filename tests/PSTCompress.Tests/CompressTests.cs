@@ -127,7 +127,7 @@ namespace PSTCompress.Tests
                     Assert.Equal(20000, zip.GetEntry("figures.txt").Length);
                 Assert.False(Directory.Exists(Path.Combine(output, "a")));
                 // the folder's row counts every attachment handled in it, not only the last item's
-                Assert.Contains("a.pst\\Inbox,2,2,0,0,0,0,0,0,0,1,", File.ReadAllText(Path.Combine(output, "Report", "Export Report PST", "a.pst.csv")));
+                Assert.Contains("a.pst\\Inbox,2,2,0,0,0,0,0,0,0,1", File.ReadAllLines(Path.Combine(output, "Report", "Export Report PST", "a.pst.csv")));
             }
         }
 

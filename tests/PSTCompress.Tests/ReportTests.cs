@@ -66,20 +66,20 @@ namespace PSTCompress.Tests
                 Assert.Equal(new[]
                 {
                     "Folder Path,Total Item Count,Mails,Calendar,Contacts,Distribution List,Journals,Task,Notes,Failed Count,Attachment Count",
-                    @"a.pst\Inbox,4,2,0,0,0,0,0,0,1,1,",
-                    @"a.pst\Inbox\Projects,1,1,0,0,0,0,0,0,0,1,",
-                    @"""a.pst\Calendar, 2024"",1,0,1,0,0,0,0,0,0,0,",
+                    @"a.pst\Inbox,4,2,0,0,0,0,0,0,1,1",
+                    @"a.pst\Inbox\Projects,1,1,0,0,0,0,0,0,0,1",
+                    @"""a.pst\Calendar, 2024"",1,0,1,0,0,0,0,0,0,0",
                 }, Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")));
 
                 string[] attachments = Lines(Path.Combine(report, "Attachment Export Report", "a.pst.csv"));
                 Assert.Equal("Folder Path,Email Subject,Attachment Path,Success Count,Failed Count", attachments[0]);
-                Assert.Contains(@"a.pst\Inbox,Figures,Removed,1,0,", attachments);
-                Assert.Contains(@"a.pst\Inbox\Projects,Plan,Removed,1,0,", attachments);
+                Assert.Contains(@"a.pst\Inbox,Figures,Removed,1,0", attachments);
+                Assert.Contains(@"a.pst\Inbox\Projects,Plan,Removed,1,0", attachments);
 
-                Assert.Equal(new[] { "Folder Path,Type,Subject", @"a.pst\Inbox,Mail,Huge," },
+                Assert.Equal(new[] { "Folder Path,Type,Subject", @"a.pst\Inbox,Mail,Huge" },
                     Lines(Path.Combine(report, "Fail Report", "a.pst.csv")));
 
-                Assert.Equal(new[] { "FolderPath,Subject,Duplicate Item Count,Fail Duplicate Item Count", @"a.pst\Inbox,Same,1,0," },
+                Assert.Equal(new[] { "FolderPath,Subject,Duplicate Item Count,Fail Duplicate Item Count", @"a.pst\Inbox,Same,1,0" },
                     Lines(Path.Combine(report, "Duplicate Report", "a.csv")));
 
                 // A report whose file cannot be made (a folder stands in its place) or whose columns repeat is not reported as begun.
@@ -147,10 +147,10 @@ namespace PSTCompress.Tests
 
                 Assert.Contains("Process has been stopped.", w.Messages);
                 string report = Path.Combine(w.Folder, "PrinoVex PST Compress", "Report");
-                Assert.Equal(new[] { @"a.pst\F1,3,2,0,0,0,0,0,0,0,1," }, Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")).Skip(1));
-                Assert.Equal(new[] { @"a.pst\F1,A1,Removed,1,0,", @"a.pst\F1,D1,Removed,0,0," },
+                Assert.Equal(new[] { @"a.pst\F1,3,2,0,0,0,0,0,0,0,1" }, Lines(Path.Combine(report, "Export Report PST", "a.pst.csv")).Skip(1));
+                Assert.Equal(new[] { @"a.pst\F1,A1,Removed,1,0", @"a.pst\F1,D1,Removed,0,0" },
                     Lines(Path.Combine(report, "Attachment Export Report", "a.pst.csv")).Skip(1));
-                Assert.Equal(new[] { @"a.pst\F1,D1,1,0," }, Lines(Path.Combine(report, "Duplicate Report", "a.csv")).Skip(1));
+                Assert.Equal(new[] { @"a.pst\F1,D1,1,0" }, Lines(Path.Combine(report, "Duplicate Report", "a.csv")).Skip(1));
             }
         }
     }

@@ -36,7 +36,7 @@ namespace BelteNia
                             string l_value = l_EachMessageRow[k].ToString();
                             if (l_value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
                                 l_value = "\"" + l_value.Replace("\"", "\"\"") + "\"";
-                            sb.Append(l_value + ",");
+                            sb.Append(k == 0 ? l_value : "," + l_value);
                         }
                     }
 
