@@ -266,7 +266,7 @@ namespace RalvoVik.Model
                     {
                         mandic[rowSelected.Cells[1].Value.ToString()] = mandic[rowSelected.Cells[1].Value.ToString()] + 1;
                     
-                        mastre[rowSelected.Cells[1].Value.ToString()] = mastre[rowSelected.Cells[3].Value.ToString()] + 1.ToString();
+                        mastre[rowSelected.Cells[1].Value.ToString()] = mandic[rowSelected.Cells[1].Value.ToString()].ToString();
                     }
                     else
                     {
@@ -304,6 +304,7 @@ namespace RalvoVik.Model
 
                     }
 
+                    m_objReaderManager.eveScanComplete -= new ReaderManager.ScanComplete(m_objReaderManager_eveScanComplete);
                     m_objReaderManager.eveScanComplete += new ReaderManager.ScanComplete(m_objReaderManager_eveScanComplete);
                 }
             }
