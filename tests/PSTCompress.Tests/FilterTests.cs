@@ -160,6 +160,16 @@ namespace PSTCompress.Tests
                     string output = RunWithSizeLimit(w, "GB", 1, false, Attachment("small.bin", 100 * 1024));
                     Assert.Equal(new[] { "small.bin" }, Attachments(output, "sized"));
                 }
+                using (var w = new Wizard())
+                {
+                    // "up to" (the default) takes only the attachments at or below the limit
+                    w.AddAndScan(w.Store("a.pst", StoreFolder("Inbox", "Inbox", Mail("sized", attachments: new[] { Attachment("big.bin", 50 * 1024 * 1024 + 1), Attachment("small.bin", 100 * 1024) }))));
+                    ToFilterTab(w);
+                    w.Get<CheckBox>("sysSplitPSTChkb").Checked = true;
+                    w.Get<ComboBox>("cmbSelectMbGb").SelectedItem = "MB";
+                    w.Get<NumericUpDown>("numericUpDown1").Value = 50;
+                    Assert.Equal(new[] { "big.bin" }, Attachments(Run(w), "sized"));
+                }
             }
         }
 

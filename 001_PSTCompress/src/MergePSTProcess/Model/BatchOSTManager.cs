@@ -2249,12 +2249,8 @@ namespace RalvoVik.Model
 
                             if (m_objMainForm.f_RemoveAttachments)
                             {
-                                if (attachmentObj.FileSize >= RalvoVik.Classes.MessageClass.AttachmentSizeInMb)
+                                if (attachmentObj.FileSize > RalvoVik.Classes.MessageClass.AttachmentSizeInMb)
                                 {
-                                    item.Attachments.Remove(attachmentObj);
-
-                                    m_objMainForm.AttachmentCount += 1;
-                                    m_objMainForm.CountAttachment += 1;
                                     isfilter = true;
                                 }
                                 else if (attachmentObj.FileSize <= RalvoVik.Classes.MessageClass.AttachmentSizeInMb)
@@ -2263,7 +2259,7 @@ namespace RalvoVik.Model
 
                                     m_objMainForm.AttachmentCount += 1;
                                     m_objMainForm.CountAttachment += 1;
-                                    isfilter = false;
+                                    isfilter = true;
                                 }
                             }
                             else if (m_objMainForm.f_ExtractSaveAndCompressAttachments)
