@@ -102,6 +102,17 @@ namespace PSTCompress.Tests
                 using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(output, "a", "figures.zip")))
                     Assert.Equal(20000, zip.GetEntry("figures.txt").Length);
             }
+            using (var w = new Wizard())
+            {
+                // attachments whose names share the part before the dot each keep their own zip
+                w.Get<RadioButton>("radioButtonCompressAttachments").Checked = true;
+                w.AddAndScan(w.Store("a.pst", StoreFolder("Inbox", "Inbox", Mail("Two", attachments: new[] { Attachment("report.txt", 100), Attachment("report.csv", 200) }))));
+                string dir = Path.Combine(w.Compress(), "a");
+                using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(dir, "report.zip")))
+                    Assert.Equal(100, zip.GetEntry("report.txt").Length);
+                using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(dir, "report (1).zip")))
+                    Assert.Equal(200, zip.GetEntry("report.csv").Length);
+            }
         }
 
         [Fact]
@@ -112,6 +123,15 @@ namespace PSTCompress.Tests
                 string output = Run(w, "radioButtonExtractAndSaveAttachmens");
                 Assert.Empty(OutputMail(Path.Combine(output, "a.pst"), "Figures").Elements("Attachment"));
                 Assert.Equal(20000, new FileInfo(Path.Combine(output, "a", "figures.txt")).Length);
+            }
+            using (var w = new Wizard())
+            {
+                // two mails' attachments of the same name are both kept
+                w.Get<RadioButton>("radioButtonExtractAndSaveAttachmens").Checked = true;
+                w.AddAndScan(w.Store("a.pst", StoreFolder("Inbox", "Inbox", Mail("One", attachments: Attachment("notes.txt", 100)), Mail("Two", attachments: Attachment("notes.txt", 200)))));
+                string dir = Path.Combine(w.Compress(), "a");
+                Assert.Equal(100, new FileInfo(Path.Combine(dir, "notes.txt")).Length);
+                Assert.Equal(200, new FileInfo(Path.Combine(dir, "notes (1).txt")).Length);
             }
         }
 

@@ -1186,6 +1186,8 @@ namespace RalvoVik.Model
                 {
                     string FolderW = m_DestinationDirectory + "\\" + title_file + ".zip";
                     filecnt = 1;
+                    while (System.IO.File.Exists(FolderW))
+                        FolderW = m_DestinationDirectory + "\\" + title_file + " (" + filecnt++ + ").zip";
 
                     string[] tmp = FolderW.Split('\\');
                     m_DestinationDirectory = FolderW.Substring(0, FolderW.LastIndexOf('\\'));
@@ -2968,7 +2970,12 @@ namespace RalvoVik.Model
                 else
                     title_file = inputFilePath;
 
-                using (FileStream FS = new FileStream(m_DestinationDirectory + "\\" + inputFilePath, FileMode.Create, FileAccess.Write))
+                string FolderW = m_DestinationDirectory + "\\" + inputFilePath;
+                int use_temp = 1;
+                while (System.IO.File.Exists(FolderW))
+                    FolderW = m_DestinationDirectory + "\\" + title_file + " (" + use_temp++ + ")" + inputFilePath.Substring(title_file.Length);
+
+                using (FileStream FS = new FileStream(FolderW, FileMode.Create, FileAccess.Write))
                 {
                     try
                     {
