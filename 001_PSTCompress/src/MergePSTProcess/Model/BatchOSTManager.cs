@@ -3895,7 +3895,8 @@ namespace RalvoVik.Model
             }
             catch (Exception exp)
             {
-
+                m_objLogFile.Error(CLASS_NAME + " ->" + METHOD_NAME, exp);
+                throw;
             }
         }
 
