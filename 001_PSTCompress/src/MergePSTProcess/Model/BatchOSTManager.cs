@@ -3757,6 +3757,7 @@ namespace RalvoVik.Model
 
                         AttachmentFolderName = p;
                         m_FileNameReport = p;
+                        CheckSameFile = false;
                         ExportReport = null;
                         AttachmentReport = null;
                         FailedReport = null;
