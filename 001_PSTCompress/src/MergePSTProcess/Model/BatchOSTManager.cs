@@ -2170,7 +2170,7 @@ namespace RalvoVik.Model
                                 string s = Path.GetDirectoryName(res);
 
                                 attach.AsArray = File.ReadAllBytes(res);
-                                attach.FileSize = res.Length;
+                                attach.FileSize = attach.AsArray.Length;
                                 attach.FileName = Path.GetFileName(res.ToString());
                                 attach.AttachmentContactPhoto = false;
                                 item.Attachments[i] = attach;
@@ -2193,7 +2193,7 @@ namespace RalvoVik.Model
                                 }
                                 res = compressAttachment(attach.FileName, attach.AsArray);
                                 attach.AsArray = File.ReadAllBytes(res);
-                                attach.FileSize = res.Length;
+                                attach.FileSize = attach.AsArray.Length;
                                 attach.FileName = Path.GetFileName(res.ToString());
                                 attach.AttachmentContactPhoto = false;
                                 item.Attachments[i] = attach;
@@ -2215,7 +2215,7 @@ namespace RalvoVik.Model
                                 }
                                 res = compressAttachment(attach.FileName, attach.AsArray);
                                 attach.AsArray = File.ReadAllBytes(res);
-                                attach.FileSize = res.Length;
+                                attach.FileSize = attach.AsArray.Length;
                                 attach.FileName = Path.GetFileName(res.ToString());
                                 attach.AttachmentContactPhoto = false;
                                 item.Attachments[i] = attach;
