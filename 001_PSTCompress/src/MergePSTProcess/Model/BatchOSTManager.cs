@@ -1544,7 +1544,7 @@ namespace RalvoVik.Model
             try
             {
               if(!p_rootName.Equals(mailboxName))  
-                  m_objMainForm.Invoke(new updateTreeSubNoteView(updateViewSubnode));
+                  m_objMainForm.Invoke(new updateTreeSubNoteView(updateViewSubnode), new object[] { p_rootName });
             
             }
             catch (Exception)
