@@ -2362,7 +2362,7 @@ namespace RalvoVik.Model
                         }
                         else
                         {
-                            if (fromDate < attachmentObj.CreationTime || toDate < attachmentObj.CreationTime)
+                            if (fromDate > attachmentObj.CreationTime || toDate < attachmentObj.CreationTime)
                             {
                                 item.Attachments.Remove(attachmentObj);
                             }
