@@ -90,6 +90,14 @@ namespace PSTCompress.Tests
                 Assert.Equal("Completed", row.Cells[5].Value);
                 Assert.Equal(100, w.Form.progressBarMeregJoin.Value);
             }
+            using (var w = new Wizard())
+            {
+                // a file stands where the output folder would go: the run fails and says so
+                File.WriteAllText(Path.Combine(w.Folder, "PrinoVex PST Compress"), "");
+                Run(w, "radioButtonRemoveAttachments");
+                Assert.DoesNotContain("The PST files have been compressed successfully.", w.Messages);
+                Assert.Contains(w.Messages, m => m.StartsWith("The PST files could not be compressed: "));
+            }
         }
 
         [Fact]
