@@ -14,7 +14,7 @@ namespace PSTCompress.Tests
     {
         private static string Source(Wizard w, string name = "a.pst") => w.Store(name,
             StoreFolder("Inbox", "Inbox", Mail("Figures", attachments: Attachment("figures.txt", 20000)), Mail("Later"),
-                StoreFolder("Projects", "Inbox", Mail("Plan"))),
+                StoreFolder("Projects", "Inbox", Mail("Plan, draft"))),
             StoreFolder("Contacts", "Contact", new XElement("DistListItem", new XElement("DLName", "Team"),
                 new XElement("Member", new XAttribute("Name", "Bob"), new XAttribute("EmailID", "bob@example.com")))));
 
@@ -81,7 +81,7 @@ namespace PSTCompress.Tests
                 string output = Run(w, "radioButtonRemoveAttachments");
                 string store = Path.Combine(output, "a.pst");
                 Assert.Empty(OutputMail(store, "Figures").Elements("Attachment"));
-                Assert.NotNull(OutputMail(store, "Plan"));
+                Assert.NotNull(OutputMail(store, "Plan, draft"));
                 Assert.Equal("Team", (string)Read(store).Descendants("DistListItem").Single().Element("DLName"));
                 Assert.True(new FileInfo(store).Length < new FileInfo(Path.Combine(w.Folder, "a.pst")).Length);
                 Assert.Contains("The PST files have been compressed successfully.", w.Messages);
@@ -168,7 +168,7 @@ namespace PSTCompress.Tests
                 w.AddAndScan(Source(w), data);
                 w.Form.tveFolderList.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Checked = false;   // a.pst › Inbox › Projects
                 string output = w.Compress();
-                Assert.Empty(Read(Path.Combine(output, "a.pst")).Descendants("Mail").Where(m => (string)m.Element("Subject") == "Plan"));
+                Assert.Empty(Read(Path.Combine(output, "a.pst")).Descendants("Mail").Where(m => (string)m.Element("Subject") == "Plan, draft"));
                 Assert.Equal(new[] { "Figures", "Later" }, Read(Path.Combine(output, "a.pst")).Descendants("Mail").Select(m => (string)m.Element("Subject")));
                 Assert.Equal(new[] { "Data mail" }, Read(Path.Combine(output, "data.pst")).Descendants("Mail").Select(m => (string)m.Element("Subject")));
             }

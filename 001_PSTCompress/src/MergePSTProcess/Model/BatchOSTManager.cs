@@ -1344,6 +1344,7 @@ namespace RalvoVik.Model
 
                                 eveAttachmentItemCompletion(p_objMail.Subject, attachmentPath, 
                                     m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                                p_objMail.Subject = sub;
                                 MailManipulator objManipulator = new MailManipulator();
                                 objManipulator.m_objMail.m_objMailID = p_objMail.m_objMailID;
                                 objManipulator.convertEmailItemToEml(ref p_objMail, p_objMail.m_strEMLFilePath, p_objMail.m_strEMLFilePath);
@@ -1404,6 +1405,7 @@ namespace RalvoVik.Model
 
                             eveAttachmentItemCompletion(p_objMail.Subject, attachmentPath,
                                 m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                            p_objMail.Subject = sub;
 
                             MailManipulator objManipulator = new MailManipulator();
                             objManipulator.m_objMail.m_objMailID = p_objMail.m_objMailID;
@@ -2553,6 +2555,7 @@ namespace RalvoVik.Model
                             updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                             eveAttachmentItemCompletion(p_objAppointment.Subject, attachmentPath,
                                 m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                            p_objAppointment.Subject = sub;
                             m_objWriterManager.EveCalFound(p_objAppointment);
                         }
                         else
@@ -2599,6 +2602,7 @@ namespace RalvoVik.Model
                         updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                         eveAttachmentItemCompletion(p_objAppointment.Subject, attachmentPath,
                             m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                        p_objAppointment.Subject = sub;
                         m_objWriterManager.EveCalFound(p_objAppointment);
                     }
                     else
@@ -2711,6 +2715,7 @@ namespace RalvoVik.Model
                             updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                             eveAttachmentItemCompletion(p_objContacts.Subject, attachmentPath,
                                 m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                            p_objContacts.Subject = sub;
                             m_objWriterManager.EveContFound(p_objContacts);
                         }
                         else
@@ -2762,6 +2767,7 @@ namespace RalvoVik.Model
                         updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                         eveAttachmentItemCompletion(p_objContacts.Subject, attachmentPath,
                             m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                        p_objContacts.Subject = sub;
                         m_objWriterManager.EveContFound(p_objContacts);
                     }
                     else
@@ -2873,6 +2879,7 @@ namespace RalvoVik.Model
                             updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                             eveAttachmentItemCompletion(p_objJournals.Subject, attachmentPath,
                                 m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                            p_objJournals.Subject = sub;
                             m_objWriterManager.EveJrnlFound(p_objJournals);
                         }
                         else
@@ -2924,6 +2931,7 @@ namespace RalvoVik.Model
                         updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                         eveAttachmentItemCompletion(p_objJournals.Subject, attachmentPath,
                             m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                        p_objJournals.Subject = sub;
                         m_objWriterManager.EveJrnlFound(p_objJournals);
                     }
                     else
@@ -3072,6 +3080,7 @@ namespace RalvoVik.Model
                             updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                             eveAttachmentItemCompletion(p_objTaskFound.Subject, attachmentPath,
                                 m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                            p_objTaskFound.Subject = sub;
                             m_objWriterManager.EveTaskFound(p_objTaskFound);
                         }
                         else
@@ -3123,6 +3132,7 @@ namespace RalvoVik.Model
                         updateFailCount(m_objMainForm.AttachmentFailCount, AttachmentFolderName);
                         eveAttachmentItemCompletion(p_objTaskFound.Subject, attachmentPath,
                             m_objMainForm.SeperateCount, m_objMainForm.SeperateFailCount);
+                        p_objTaskFound.Subject = sub;
                         m_objWriterManager.EveTaskFound(p_objTaskFound);
                     }
                     else
