@@ -525,8 +525,9 @@ namespace RalvoVik.Model
                         m_IWriterObj.AddFolder(objFolder);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    m_objLogFile.Error(CLASS_NAME + " ->" + MethodName, ex);
                 }
             }
             catch (Exception ex)
