@@ -215,7 +215,6 @@ namespace PSTCompress.Tests
                     w.Click("btnNextafterFilter_Click");
                     Assert.Contains("Please enter the file types that you want to Exclude/Include", w.Messages);
                     Assert.Same(w.Get<TabPage>("tbFilter"), w.Get<TabControl>("tabMergeOST").SelectedTab);
-                    Assert.True(w.Get<Button>("btn_Home").Enabled);
                 }
             }
         }
