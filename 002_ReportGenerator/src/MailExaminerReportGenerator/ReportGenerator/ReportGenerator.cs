@@ -312,9 +312,9 @@ namespace BelteNia
                         break;
                 }
             }
-            catch (Exception)
+            catch (Exception err)
             {
-
+                m_objLogFile.LogError("ReportGenerator", "SaveReport", err);
             }
         }
 
