@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Aspose.Email.Storage.Pst;
 using TORTEZA.MailExaminerCommon;
@@ -21,7 +20,6 @@ namespace RalvoVik
     public partial class MainForm : Form
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnNextafterFilter_Click(object sender, EventArgs e)
         {
             m_objMainFormPresenter.m_objBatchOSTManager.isStopbtnCheck = false;
@@ -245,7 +243,6 @@ namespace RalvoVik
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void F_objBGWork_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
@@ -315,13 +312,11 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ProcessTempPath(string p_strTempPath)
         {
             m_objMainFormPresenter.m_objBatchOSTManager.m_objWriterManager.ProcessTempPath(p_strTempPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void F_objBGWork_DoWork(object sender, DoWorkEventArgs e)
         {
             m_bProcessFlagStart = true;
@@ -331,13 +326,11 @@ namespace RalvoVik
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void checkBox5_CheckedChanged(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnAddDateRange_Click(object sender, EventArgs e)
         {
             try
@@ -357,7 +350,6 @@ namespace RalvoVik
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void showDateRangeFilter()
         {
             Application.DoEvents();
@@ -368,7 +360,6 @@ namespace RalvoVik
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DateRange_EventAddDateRange(DateTime startDate, DateTime endDate)
         {
             sysDataGridView1.Rows.Add(startDate, endDate);
@@ -387,7 +378,6 @@ namespace RalvoVik
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tveFolderList_AfterCheck(object sender, TreeViewEventArgs e)
         {
             try
@@ -431,7 +421,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void checkTreeViewNode(System.Windows.Forms.TreeNode node, Boolean isChecked)
         {
             try
@@ -451,12 +440,10 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tveFolderList_BeforeCheck(object sender, TreeViewCancelEventArgs e)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void NumericUpDown1_Validated(object sender, EventArgs e)
         {
             try
@@ -477,7 +464,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CmbSelectMbGb_SelectedValueChanged(object sender, EventArgs e)
         {
             if (cmbSelectMbGb.SelectedItem.ToString() == "MB")
@@ -494,19 +480,16 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysChbExcludeDeleted_CheckedChanged(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysChbExcludeChunksFolder_CheckedChanged(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnRemoveDateRange_Click(object sender, EventArgs e)
         {
             try
@@ -529,7 +512,6 @@ namespace RalvoVik
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnchnageExistingFile_Click(object sender, EventArgs e)
         {
             btnselectNext.Enabled = true;
@@ -579,7 +561,6 @@ namespace RalvoVik
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void rdobtnMergePst_CheckedChanged(object sender, EventArgs e)
         {
             bool p = true;
@@ -611,7 +592,6 @@ namespace RalvoVik
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void rdobtnMergeExistingPst_CheckedChanged(object sender, EventArgs e)
         {
             combOutlookProfile.Visible = false;
@@ -625,7 +605,6 @@ namespace RalvoVik
             m_MergeInOutlookProfile = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void rdobtnMergeOF_CheckedChanged(object sender, EventArgs e)
         {
             btnselectNext.Enabled = true;
@@ -643,7 +622,6 @@ namespace RalvoVik
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnstop_Click(object sender, EventArgs e)
         {
             m_objMainFormPresenter.m_objBatchOSTManager.isStopbtnCheck = true;
@@ -757,13 +735,11 @@ namespace RalvoVik
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void comboBox_SplitSize_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysSplitPSTChkb_CheckedChanged(object sender, EventArgs e)
         {
             if (sysSplitPSTChkb.Checked)
@@ -779,13 +755,11 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void cmbSelectMbGb_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void exportDestLinklbl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
@@ -798,7 +772,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnSearchFileInDrive_Click(object sender, EventArgs e)
         {
             try
@@ -827,7 +800,6 @@ namespace RalvoVik
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SearchFilesForm_EventAddDataTableLstOfFiles(DataTable dataTable)
         {
             DataTable dt = dataTable;
@@ -853,13 +825,11 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void chkboxUseOutlookMode_CheckedChanged(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try

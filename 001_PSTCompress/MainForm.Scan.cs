@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using log4net;
 using RalvoVik.Presenter;
@@ -21,7 +20,6 @@ namespace RalvoVik
 {
     public partial class MainForm : Form
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetFilterScreen()
         {
             try
@@ -46,7 +44,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void supportToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
@@ -65,13 +62,11 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnCancel_Click(object sender, EventArgs e)
         {
             Close();
         }//btnCancel
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
         {
             if ((tabMergeOST.SelectedTab == tpMerge) && (dataGridView_Display.RowCount < 1) && !m_bProcessFlagStart)
@@ -145,7 +140,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lnklbl_MergedPSTPathvalue_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
@@ -157,7 +151,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_stopMerge_Click(object sender, EventArgs e)
         {
             String processName;
@@ -218,7 +211,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void prerequisiteToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             try
@@ -243,7 +235,6 @@ namespace RalvoVik
         //Purpose : checks what the program needs, shows it and records the check in Prerequisite.txt
         //Param   : p_fromMenu - true when asked from the Help menu; the first start skips a recorded check
         //-----------------------------------------------------------------------------------
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void checkRequisition(bool p_fromMenu)
         {
             string SampleFilePath = Application.StartupPath + "\\Prerequisite.txt";
@@ -257,7 +248,6 @@ namespace RalvoVik
             SysUtil.ShowAlert(MessageClass.strAppTitle, "Prerequisite check" + Environment.NewLine + result, Choice.OK, IconType.Information);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void comboBox_SplitSize_SelectedValueChanged(object sender, EventArgs e)
         {
 
@@ -280,7 +270,6 @@ namespace RalvoVik
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItem_AddFolder_Click(object sender, EventArgs e)
         {
             string functionname = "ToolStripMenuItem_AddFolder_Click";
@@ -308,7 +297,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             string x = keyData.ToString();
@@ -324,7 +312,6 @@ namespace RalvoVik
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lnklbl_ReportPathvalue_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
@@ -336,7 +323,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lnklbl_ReportPathvalue_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
@@ -348,7 +334,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void toolstrip_displayname_Click(object sender, EventArgs e)
         {
             RalvoVik.View.Name namefrm = new RalvoVik.View.Name();
@@ -360,18 +345,15 @@ namespace RalvoVik
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void groupBoxAdvanceOption_Enter(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lbl_Join_Click(object sender, EventArgs e)
         {
 
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnselectNext_Click(object sender, EventArgs e)
         {
             f_tabSelectMerge = false;
@@ -440,7 +422,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnBack_Click(object sender, EventArgs e)
         {
             try
@@ -473,13 +454,11 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void stopScanSet()
         {
             m_objMainFormPresenter.m_objBatchOSTManager.stopScanSet(false);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void stopScan()
         {
             try
@@ -493,7 +472,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button4_Click(object sender, EventArgs e)
         {
             m_bProcessFlagStart = false;
@@ -503,7 +481,6 @@ namespace RalvoVik
             f_tabSelectFilter = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysButton1_Click(object sender, EventArgs e)
         {
             removeDuplicateform = new RalvoVik.View.RemoveDuplicateOptionForm(chbMailFilter.Checked, ckbCalFilter.Checked, chbContactsFilter.Checked, chbTaskFilter.Checked, chbJournalFilter.Checked, chbNotesFilter.Checked);
@@ -512,7 +489,6 @@ namespace RalvoVik
             removeDuplicateform.Dispose();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RemoveDuplicateform_EventcheckChangeSkipCheckbox(bool val)
         {
             Application.DoEvents();
@@ -524,7 +500,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnDestNewPSTPath_Click(object sender, EventArgs e)
         {
             try
@@ -556,13 +531,11 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysChbSkipDuplicateItems_CheckedChanged(object sender, EventArgs e)
         {
           
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnNext_Click(object sender, EventArgs e)
         {
             FlowDone = true;
@@ -646,7 +619,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void F_objBagW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             m_folderprocess = false;
@@ -658,7 +630,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void f_objBagW_DoWork(object sender, DoWorkEventArgs e)
         {
             m_folderprocess = true;
@@ -667,13 +638,11 @@ namespace RalvoVik
             m_objMainFormPresenter.m_objBatchOSTManager.MergeJoin();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void rdoMergeSelectedFolders_CheckedChanged(object sender, EventArgs e)
         {
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void rdoMergeAllFolders_CheckedChanged(object sender, EventArgs e)
         {
             try
@@ -700,7 +669,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tveFolderList_AfterSelect(object sender, TreeViewEventArgs e)
         {
             TreeNode rtnd = getRootFolder(e.Node);            
@@ -708,7 +676,6 @@ namespace RalvoVik
             str = str.Substring(str.IndexOf('\\') + 1);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private TreeNode getRootFolder(TreeNode p_node)
         {
             TreeNode tn = p_node;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using TORTEZA.MailExaminerCommon;
@@ -263,7 +262,6 @@ namespace RalvoVik
         private SysFramework.Tools.SysCheckBox.SysCheckBox syschk_Repliedtext;
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MainForm(string p_LicType, string p_actCode)
         {
             //---------------------------------------------------------
@@ -319,7 +317,6 @@ namespace RalvoVik
             { }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisplaySplashScreen()
         {
             //---------------------------------------------------------
@@ -341,7 +338,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LaunchApplication()
         {
             //---------------------------------------------------------
@@ -391,7 +387,6 @@ namespace RalvoVik
             { }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallPrerequisite()
         {
             //-----------------------------------------------------------------------------------
@@ -414,7 +409,6 @@ namespace RalvoVik
             { }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button_AddFile_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -460,7 +454,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button_AddFolder_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -500,7 +493,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button_Remove_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -536,7 +528,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button_RemoveAll_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -564,7 +555,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button_Next_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -596,7 +586,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Convert(object p_objParams)
         {
             string CURRENT_METHOD_NAME = "Convert";
@@ -617,7 +606,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItem_AddFile_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -656,7 +644,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainForm_Load(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -708,7 +695,6 @@ namespace RalvoVik
         //            event args
         //Returns   : void
         //---------------------------------------------------------
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             try
@@ -736,7 +722,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItem_AboutUs_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -757,7 +742,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------
@@ -782,7 +766,6 @@ namespace RalvoVik
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void buyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //---------------------------------------------------------

@@ -9,7 +9,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using RalvoVik.Classes;
@@ -218,7 +217,6 @@ namespace RalvoVik.Model
         /// <summary>
         /// Constructor
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public BatchOSTManager(MainForm p_objMainForm, bool p_IsDemoVersion)
         {
             m_objMainForm = p_objMainForm;
@@ -231,7 +229,6 @@ namespace RalvoVik.Model
             m_objWriterManager = new WriterManager(this, m_objMainForm);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Export(string p_ExportType, string p_NamingConvntn,
             string p_DestPath, int p_ConvntnIndex)
         {
@@ -320,7 +317,6 @@ namespace RalvoVik.Model
             
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ButtonSettings()
         {
             foreach (DataGridViewColumn datacol in m_objMainForm.dataGridView_DisplayExport.Columns)
@@ -329,7 +325,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveScanComplete()
         {
             string METHOD_NAME = "m_objReaderManager_eveScanComplete";
@@ -355,7 +350,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetFolderItems()
         {
             Folder FolderObjdummy = null;
@@ -448,7 +442,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateRow()
         {
             string METHOD_NAME = "UpdateRow";
@@ -463,7 +456,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateRow1()
         {
             string METHOD_NAME = "UpdateRow";
@@ -484,7 +476,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateMergedPSTDetails()
         {
             string METHOD_NAME = null;
@@ -504,7 +495,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RegisterReaderMgrEvents()
         {
             string METHOD_NAME = "RegisterReaderMgrEvents";
@@ -578,7 +568,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void InitializeDuplicateItemsReport(string p_str_Source, string p_str_Destination)
         {
             string METHOD_NAME = "InitializeDuplicateItemsReport";
@@ -607,7 +596,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void eveDuplicateItemCompletion(string mailSubject, int successCount, int FailedCount)
         {
             string METHOD_NAME = "eveAttachmentItemCompletion";
@@ -642,7 +630,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void eveAttachmentItemCompletion(string mailSubject,string attachmentPath, int successCount, int FailedCount)
         {
             string METHOD_NAME = "eveAttachmentItemCompletion";
@@ -679,7 +666,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveFolderItemsCompletion
             (TORTEZA.MailExaminerCommon.ClsFolderCompletion p_ClsFolderCompletion)
         {
@@ -747,7 +733,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveNotesFound(NoteItem p_objNote)
         {
             string METHOD_NAME = "m_objReaderManager_eveNotesFound";
@@ -774,7 +759,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveMailBoxFound(object p_obj)
         {
             mailboxCnt++;
@@ -837,13 +821,11 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addRootNode(string p_RootNode)
         {
             m_ParentNode = m_objMainForm.tveFolderList.Nodes.Add(p_RootNode);
 
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addSubFolders(string strfolder, bool IsPrevChecked)
         {
 
@@ -900,7 +882,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool NodeExists(TreeNode parentNode, string key)
         {
             int i = 0;
@@ -917,7 +898,6 @@ namespace RalvoVik.Model
             return false;
 
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveFolderFound(object p_obj)
         {
             string METHOD_NAME = "m_objReaderManager_eveFolderFound";
@@ -1091,7 +1071,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void createSubNode(TreeNode mainRootnode, Folder p_folderobj)
         {
             try
@@ -1123,7 +1102,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string compressDirectory(string file, int CompressionLevel = 9)
         {
             string title_file = null;
@@ -1169,7 +1147,6 @@ namespace RalvoVik.Model
             return result;
 
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string compressAttachment(string file, byte[] buffer, int CompressionLevel = 9)
         {
             string title_file = null;
@@ -1222,7 +1199,6 @@ namespace RalvoVik.Model
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveMailFound(object p_obj)
         {
             string METHOD_NAME = "m_objReaderManager_eveMailFound";
@@ -1451,7 +1427,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveUpdatePercent(int p_iPercentatge)
         {
             string METHOD_NAME = "m_objReaderManager_eveUpdatePercent";
@@ -1479,7 +1454,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CalculatePercentage(float p_iPercentatge)
         {
             string METHOD_NAME = "m_objReaderManager_eveUpdatePercent";
@@ -1506,7 +1480,6 @@ namespace RalvoVik.Model
             }
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addMainNode(string p_mainNode)
         {
             try
@@ -1520,7 +1493,6 @@ namespace RalvoVik.Model
             }
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addMainRootNode1(string p_rootName)
         {
             try
@@ -1540,7 +1512,6 @@ namespace RalvoVik.Model
             }
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addMainRootNode(string p_rootName)
         {
             try
@@ -1555,13 +1526,11 @@ namespace RalvoVik.Model
 
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void updateViewSubnode(string subnode)
         {
             m_objMainForm.tveFolderList.Nodes.Add(m_mainRootNode.Nodes.Add(subnode));
         }
                 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void treeViewUpdate()
         {
             m_objMainForm.tveFolderList.Nodes.Add(m_mainRootNode);
@@ -1578,7 +1547,6 @@ namespace RalvoVik.Model
         /// <param name="p_parentPath"></param>
         /// <param name="p_childPath"></param>
         /// <param name="p_itemCount"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addNodesToTreeView(string p_folderName, int p_defaultitemtype, string p_parentPath, string p_childPath, int p_itemCount)
         {
             try
@@ -1607,7 +1575,6 @@ namespace RalvoVik.Model
             }
         }
        
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void nodesearch(TreeNode p_treenode, string p_folderName, int p_defaultitemtype, string p_parentPath, string p_childPath, int p_itemcnt)
         {
             try
@@ -1638,7 +1605,6 @@ namespace RalvoVik.Model
             }
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void createNewTree(string p_folderPath, int p_itemType, string p_parentName, int p_count)
         {
 
@@ -1687,7 +1653,6 @@ namespace RalvoVik.Model
 
         }
       
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addRootNodeToTreeView(string p_folderName, int p_derfaultitemType, string p_folderPath, string p_parent,int p_itemCount)
         {
             try
@@ -1704,7 +1669,6 @@ namespace RalvoVik.Model
                 m_objLogFile.Error("StackTrace : " + ex.StackTrace);
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addRootNode(TreeNode p_objMergePstRootNode, string p_folderName, string p_parent, int p_folderItemCount)
         {
             try
@@ -1729,7 +1693,6 @@ namespace RalvoVik.Model
             }
         }
        
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool NodeExist(string p_folderName)
         {
             try
@@ -1748,7 +1711,6 @@ namespace RalvoVik.Model
             return false;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void addtoTreeView(string p_folderName, int p_folderType, TreeNode P_TreeNode, string p_parentPath, string p_childPath,int p_itemcount)
         {
             try
@@ -1839,7 +1801,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdatePer()
         {
             string METHOD_NAME = "UpdatePer";
@@ -1868,7 +1829,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SortAfterExport()
         {
 
@@ -1878,7 +1838,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveAttachments(object obj)
         {
             m_objMainForm.SeperateCount = 0;
@@ -1912,7 +1871,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveAttachmentToDisk(object obj)
         {
             m_objMainForm.SeperateCount = 0;
@@ -2015,7 +1973,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CompressAttachmentToDisk(object obj)
         {
             m_objMainForm.SeperateCount = 0;
@@ -2108,7 +2065,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int CanProcess(string filename, string eXtension)
         {
             int isContain = 0;
@@ -2138,7 +2094,6 @@ namespace RalvoVik.Model
             return isContain;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ExtractCompressAndAttach(object obj)
         {
             m_objMainForm.SeperateCount = 0;
@@ -2235,7 +2190,6 @@ namespace RalvoVik.Model
             { }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool FilterFileSize(object obj)
         {
             GenericMessageItem item = (GenericMessageItem)obj;
@@ -2338,7 +2292,6 @@ namespace RalvoVik.Model
             return isfilter;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool FilterDateType(object obj)
         {
             GenericMessageItem item = (GenericMessageItem)obj;
@@ -2376,7 +2329,6 @@ namespace RalvoVik.Model
             return isfilter;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool FilterFileType(object obj)
         {
             ExtentionList.Clear();
@@ -2477,7 +2429,6 @@ namespace RalvoVik.Model
             return isfilter;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveCalFound(AppointmentItem p_objAppointment)
         {
             string METHOD_NAME = "m_objReaderManager_eveCalFound";
@@ -2637,7 +2588,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveContFound(ContactItem p_objContact)
         {
             string METHOD_NAME = "m_objReaderManager_eveContFound";
@@ -2801,7 +2751,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveJrnlFound(JournalItem p_objJournal)
         {
             string METHOD_NAME = "m_objReaderManager_eveJrnlFound";
@@ -2965,7 +2914,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SaveAttachment(string inputFilePath, byte[] buffer)
         {
             string title_file = null;
@@ -3003,7 +2951,6 @@ namespace RalvoVik.Model
             return isDone;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveTskFound(TaskItem p_objTask)
         {
             string METHOD_NAME = "m_objReaderManager_eveTskFound";
@@ -3167,7 +3114,6 @@ namespace RalvoVik.Model
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objReaderManager_eveDistListFound(DistListItem p_objDistList)
         {
             string METHOD_NAME = "m_objReaderManager_eveDistListFound";
@@ -3205,7 +3151,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool StopProcess()
         {
             string METHOD_NAME = "StopProcess";
@@ -3277,7 +3222,6 @@ namespace RalvoVik.Model
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void DisplayCount(int p_iCount, ItemInfo p_objItemInfo, string p_MailBoxName)
         {
             string METHOD_NAME = "DisplayCount";
@@ -3323,13 +3267,11 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void updateReport(ReportDetails p_reportDetails, List<string> p_reportValues)
         {
             m_obj_report.AddDetails(p_reportDetails, p_reportValues);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void updateMailsCount(int p_MailCount, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateMailsCount";
@@ -3351,7 +3293,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateCalCount(int p_Count, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateCalCount";
@@ -3379,7 +3320,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void updateAttachmentCount(int p_AttachmentCount, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateCalCount";
@@ -3408,7 +3348,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void updateFailCount(int p_Failcount, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateFail";
@@ -3436,7 +3375,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void updateDuplicateCount(int p_DuplicateCount, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateCalCount";
@@ -3464,7 +3402,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateMailCount(int p_Count, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateMailCount";
@@ -3491,7 +3428,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateContCount(int p_Count, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateContCount";
@@ -3518,7 +3454,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateJrnlCount(int p_Count, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateJrnlCount";
@@ -3545,7 +3480,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateTaskCount(int p_Count, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateTaskCount";
@@ -3572,7 +3506,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateDistListCount(int p_Count, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateDistListCount";
@@ -3599,7 +3532,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateStickyNoteCount(int p_Count, string p_strMailBoxName)
         {
             string METHOD_NAME = "updateStickyNoteCount";
@@ -3620,7 +3552,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void MergeJoin()
         {
             string METHOD_NAME = "MergeJoin";
@@ -3659,13 +3590,11 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void stopScanSet(bool flag)
         {
             scanStop = flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void stopScanFile(bool flag)
         {
             scanStop = flag;
@@ -3687,7 +3616,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void MergePSTStart(System.Collections.ArrayList p_folderList, string mergejoinoption,
         System.Collections.ArrayList p_foldersPath, CheckItemType checkItemType,
         System.Data.DataTable dataTable)
@@ -3911,17 +3839,14 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void MergeStart()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void JoinStart()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void JoinPST()
         {
 
@@ -3992,7 +3917,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void InitailizeExportReportDetails(string p_str_Source, string p_str_Destination)
         {
             string METHOD_NAME = "InitailizeReportDetails";
@@ -4035,7 +3959,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void InitailizeExportReportDetailsAttachment(string p_str_Source, string p_str_Destination)
         {
             bool flag = false;
@@ -4074,7 +3997,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void InitailizeFailReportDetails(string p_str_Source, string p_str_Destination)
         {
             string METHOD_NAME = "InitailizeReportDetails";
@@ -4111,7 +4033,6 @@ namespace RalvoVik.Model
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CheckOutlook()
         {
             try

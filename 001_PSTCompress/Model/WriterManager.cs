@@ -17,7 +17,6 @@ using System.Configuration;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
 using CreateParams = TORTEZA.Writer.CreateParams;
 
 namespace RalvoVik.Model
@@ -3847,7 +3846,6 @@ namespace RalvoVik.Model
             { }
 
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetMaxPstSize()
         {
             int iMaxPstSize = 500;
@@ -3899,7 +3897,6 @@ namespace RalvoVik.Model
         /// To Get Outlook Version
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetOutlookVersion()
         {
             RegistryKey regKeyApp = null;
