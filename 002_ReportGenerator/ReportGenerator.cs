@@ -13,13 +13,13 @@ namespace BelteNia
         public static ExceptionLogger m_objLogFile = new ExceptionLogger("ReportGenerator");
         private DataTable m_ExportReportTable;
         private DataTable m_FailureReportTable;
-        private DataTable m_NameChangeRepportTable;
+        private DataTable m_NameChangeReportTable;
 
         public ReportGenerator()
         {
             m_ExportReportTable = null;
             m_FailureReportTable = null;
-            m_NameChangeRepportTable = null;
+            m_NameChangeReportTable = null;
         }
 
         /// <summary>
@@ -90,11 +90,11 @@ namespace BelteNia
                         }
                         break;
                     case ReportType.NAMECHANGE:
-                        m_NameChangeRepportTable = new DataTable();
+                        m_NameChangeReportTable = new DataTable();
 
                         foreach (string l_columnname in p_ColumnNames)
                         {
-                            m_NameChangeRepportTable.Columns.Add(l_columnname);
+                            m_NameChangeReportTable.Columns.Add(l_columnname);
                         }
                         break;
                 }
@@ -183,8 +183,8 @@ namespace BelteNia
                             m_FailureReportTable.Clear();
                             break;
                         case ReportType.NAMECHANGE:
-                            l_bReportCreated = l_CSVReport.SaveReport(p_reportDetails.m_reportPath, m_NameChangeRepportTable);
-                            m_NameChangeRepportTable.Clear();
+                            l_bReportCreated = l_CSVReport.SaveReport(p_reportDetails.m_reportPath, m_NameChangeReportTable);
+                            m_NameChangeReportTable.Clear();
                             break;
                     }
                 }
@@ -205,8 +205,8 @@ namespace BelteNia
                             m_FailureReportTable.Clear();
                             break;
                         case ReportType.NAMECHANGE:
-                            l_bReportCreated = l_PDFReport.SaveReport(p_reportDetails, m_NameChangeRepportTable, true);
-                            m_NameChangeRepportTable.Clear();
+                            l_bReportCreated = l_PDFReport.SaveReport(p_reportDetails, m_NameChangeReportTable, true);
+                            m_NameChangeReportTable.Clear();
                             break;
                     }
                 }
@@ -244,12 +244,12 @@ namespace BelteNia
                 }
                 else if (p_reportDetails.m_ReportType == ReportType.NAMECHANGE)
                 {
-                    DataRow l_EachFailureRow = m_NameChangeRepportTable.NewRow();
-                    for (int k = 0; k < m_NameChangeRepportTable.Columns.Count; k++)
+                    DataRow l_EachFailureRow = m_NameChangeReportTable.NewRow();
+                    for (int k = 0; k < m_NameChangeReportTable.Columns.Count; k++)
                     {
                         l_EachFailureRow[k] = p_records[k];
                     }
-                    m_NameChangeRepportTable.Rows.Add(l_EachFailureRow);
+                    m_NameChangeReportTable.Rows.Add(l_EachFailureRow);
                 }
 
                 //save report after some interval with some records
@@ -286,10 +286,10 @@ namespace BelteNia
                             l_CSVReport.SaveReport(p_reportDetails.m_reportPath, m_FailureReportTable);
                             m_FailureReportTable.Clear();
                         }
-                        if (m_NameChangeRepportTable != null && m_NameChangeRepportTable.Rows.Count > 50)
+                        if (m_NameChangeReportTable != null && m_NameChangeReportTable.Rows.Count > 50)
                         {
-                            l_CSVReport.SaveReport(p_reportDetails.m_reportPath, m_NameChangeRepportTable);
-                            m_NameChangeRepportTable.Clear();
+                            l_CSVReport.SaveReport(p_reportDetails.m_reportPath, m_NameChangeReportTable);
+                            m_NameChangeReportTable.Clear();
                         }
                         break;
                     case m_ReportFormat.PDF:
@@ -304,10 +304,10 @@ namespace BelteNia
                             l_PDFReport.SaveReport(p_reportDetails, m_FailureReportTable, false);
                             m_FailureReportTable.Clear();
                         }
-                        if (m_NameChangeRepportTable != null && m_NameChangeRepportTable.Rows.Count > 50)
+                        if (m_NameChangeReportTable != null && m_NameChangeReportTable.Rows.Count > 50)
                         {
-                            l_PDFReport.SaveReport(p_reportDetails, m_NameChangeRepportTable, false);
-                            m_NameChangeRepportTable.Clear();
+                            l_PDFReport.SaveReport(p_reportDetails, m_NameChangeReportTable, false);
+                            m_NameChangeReportTable.Clear();
                         }
                         break;
                 }
