@@ -27,7 +27,6 @@ namespace BelteNia
                 if (!string.IsNullOrEmpty(p_reportPath))
                 {
                     sb = new StringBuilder();
-                    int l_columnCount = p_dataTable.Columns.Count;
                     foreach (DataRow l_EachMessageRow in p_dataTable.Rows)
                     {
                         sb.AppendLine();
@@ -53,10 +52,6 @@ namespace BelteNia
             catch (Exception err)
             {
                 m_objLogFile.LogError("GeneratePDFReport", "SaveReport", err);
-            }
-            finally
-            {
-                sb = null;// ensure released
             }
 
             return l_bReportCreated;

@@ -59,16 +59,12 @@ namespace BelteNia
                     //Save the HTML formatted header into temp html file
                     l_textWriter.Write(str_fileHeaderData);
                     l_textWriter.Close();
-                    l_textWriter = null;
                 }
             }
             catch (Exception err)
             {
                 m_objLogFile.LogError("GeneratePDFReport", "GenerateReport", err);
                 return false;
-            }
-            finally
-            {
             }
 
             return true;
@@ -126,9 +122,6 @@ namespace BelteNia
             {
                 m_objLogFile.LogError("GeneratePDFReport", "GenerateReport", err);
                 return false;
-            }
-            finally
-            {
             }
 
             return true;
