@@ -20,25 +20,25 @@ namespace BelteNia
         /// <param name="p_ColumnNames">Columns names which we need to write as header in the file</param>
         internal bool GenerateReport(ReportDetails p_reportDetails, List<string> p_ColumnNames)
         {
-            string ht_FilePath = string.Empty;
+            string l_temp_htmlPath = string.Empty;
 
             try
             {
                 if (!string.IsNullOrEmpty(p_reportDetails.m_reportPath))
                 {
                     //create temp HTML file and append the table data in the html 
-                    ht_FilePath = Path.GetDirectoryName(p_reportDetails.m_reportPath);
-                    ht_FilePath = ht_FilePath.Substring(ht_FilePath.LastIndexOf(Path.DirectorySeparatorChar));
-                    ht_FilePath = Environment.CurrentDirectory + "\\Report" + ht_FilePath;
-                    if (!Directory.Exists(ht_FilePath))
-                        Directory.CreateDirectory(ht_FilePath);
+                    l_temp_htmlPath = Path.GetDirectoryName(p_reportDetails.m_reportPath);
+                    l_temp_htmlPath = l_temp_htmlPath.Substring(l_temp_htmlPath.LastIndexOf(Path.DirectorySeparatorChar));
+                    l_temp_htmlPath = Environment.CurrentDirectory + "\\Report" + l_temp_htmlPath;
+                    if (!Directory.Exists(l_temp_htmlPath))
+                        Directory.CreateDirectory(l_temp_htmlPath);
 
-                    ht_FilePath = ht_FilePath + "\\" + Path.GetFileNameWithoutExtension(p_reportDetails.m_reportPath) + ".html";
+                    l_temp_htmlPath = l_temp_htmlPath + "\\" + Path.GetFileNameWithoutExtension(p_reportDetails.m_reportPath) + ".html";
 
-                    if (File.Exists(ht_FilePath))
-                        File.Delete(ht_FilePath);
+                    if (File.Exists(l_temp_htmlPath))
+                        File.Delete(l_temp_htmlPath);
 
-                    StreamWriter l_textWriter = new StreamWriter(ht_FilePath);
+                    StreamWriter l_textWriter = new StreamWriter(l_temp_htmlPath);
 
                     //Generate formatted HTML for header
                     string str_fileHeaderData = string.Empty;
