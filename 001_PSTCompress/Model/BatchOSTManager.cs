@@ -45,7 +45,7 @@ namespace RalvoVik.Model
         internal RalvoVik.View.ExportedPSTDetails m_objExportedPSTDetails = null;
         public string m_DestinationDirectory = "";
         int fileCounter = 0;
-        bool flag;
+        bool m_bReportCreated;
         bool flag2;
         #region ThreadEvent Declaration
         //Function Pointer for GUI or MainThread Interation
@@ -251,23 +251,22 @@ namespace RalvoVik.Model
             int rows = m_objMainForm.dataGridView_Display.Rows.Count;
             string[] strmbx = new string[rows];
 
-            List<string> list = new List<string>();
-            Dictionary<string, int> mandic = new Dictionary<string, int>();
-            Dictionary<string, string> mastre = new Dictionary<string, string>();
+            Dictionary<string, int> pathRepeatCount = new Dictionary<string, int>();
+            Dictionary<string, string> pathRepeatText = new Dictionary<string, string>();
 
             try
             {
                 foreach (DataGridViewRow rowSelected in m_objMainForm.dataGridView_Display.Rows)
                 {
-                    if (mandic.ContainsKey(rowSelected.Cells[1].Value.ToString()))
+                    if (pathRepeatCount.ContainsKey(rowSelected.Cells[1].Value.ToString()))
                     {
-                        mandic[rowSelected.Cells[1].Value.ToString()] = mandic[rowSelected.Cells[1].Value.ToString()] + 1;
+                        pathRepeatCount[rowSelected.Cells[1].Value.ToString()] = pathRepeatCount[rowSelected.Cells[1].Value.ToString()] + 1;
                     
-                        mastre[rowSelected.Cells[1].Value.ToString()] = mandic[rowSelected.Cells[1].Value.ToString()].ToString();
+                        pathRepeatText[rowSelected.Cells[1].Value.ToString()] = pathRepeatCount[rowSelected.Cells[1].Value.ToString()].ToString();
                     }
                     else
                     {
-                        mandic.Add(rowSelected.Cells[1].Value.ToString(), 0);
+                        pathRepeatCount.Add(rowSelected.Cells[1].Value.ToString(), 0);
                     }
 
                     flag = false;
@@ -283,11 +282,9 @@ namespace RalvoVik.Model
 
                     m_FileName = System.IO.Path.GetFileName(m_SrcPath);
 
-                    string m_FileNametemp = m_FileName;
-
                     m_GridViewFileCnt++;
 
-                    int temp = mandic[rowSelected.Cells[1].Value.ToString()];
+                    int temp = pathRepeatCount[rowSelected.Cells[1].Value.ToString()];
                     Thread.Sleep(1000);
 
                     if (!m_ProcessStopped)
@@ -352,7 +349,7 @@ namespace RalvoVik.Model
 
         public void GetFolderItems()
         {
-            Folder FolderObjdummy = null;
+            Folder ParentFolderObj = null;
             try
             {
                 foreach (Folder FolderObj in m_FolderInfo.Values)
@@ -398,12 +395,12 @@ namespace RalvoVik.Model
 
                             if (m_FolderInfo.ContainsKey(FolderObj.m_parentFolderID))
                             {
-                                m_FolderInfo.TryGetValue(FolderObj.m_parentFolderID, out FolderObjdummy);
+                                m_FolderInfo.TryGetValue(FolderObj.m_parentFolderID, out ParentFolderObj);
 
-                                if (FolderObjdummy != null)
+                                if (ParentFolderObj != null)
                                 {
                                     addNodesToTreeView(FolderObj.m_strFolderName, type,
-                                       m_strMergedPstName + "\\" + FolderObjdummy.m_folderPath.TrimEnd(new char[] { '\\' }),
+                                       m_strMergedPstName + "\\" + ParentFolderObj.m_folderPath.TrimEnd(new char[] { '\\' }),
                                        m_strMergedPstName + "\\" + FolderObj.m_folderPath.TrimEnd(new char[] { '\\' }), FolderObj.FolderItemCount);
                                 }
                             }
@@ -478,7 +475,6 @@ namespace RalvoVik.Model
 
         private void UpdateMergedPSTDetails()
         {
-            string METHOD_NAME = null;
             try
             {
                 m_objMainForm.grpBox_ExportReport.Visible = true;
@@ -604,7 +600,7 @@ namespace RalvoVik.Model
                 if (DuplicateItemsReport == null)
                 {
                     InitializeDuplicateItemsReport(m_FileNameReport, m_objMainForm.m_ReportDestPath);
-                    flag = true;
+                    m_bReportCreated = true;
                 }
 
                 try
@@ -638,7 +634,7 @@ namespace RalvoVik.Model
                 if (AttachmentReport == null)
                 {
                     InitailizeExportReportDetailsAttachment(m_FileNameReport, m_objMainForm.m_ReportDestPath);
-                    flag = true;
+                    m_bReportCreated = true;
                 }
 
                 try
@@ -670,7 +666,6 @@ namespace RalvoVik.Model
             (TORTEZA.MailExaminerCommon.ClsFolderCompletion p_ClsFolderCompletion)
         {
             string METHOD_NAME = "m_objReaderManager_eveFolderItemsCompletion";
-            bool flag = true;
             try
             {
                 if (ExportReport == null && RalvoVik.Classes.MessageClass.IsExportPST == true)
@@ -743,14 +738,12 @@ namespace RalvoVik.Model
                 {
                     if (!(m_DemoCount > m_DemoVersion))
                     {
-                        NoteItem objNote = p_objNote;
-                        m_objWriterManager.EveNoteFound(objNote);
+                        m_objWriterManager.EveNoteFound(p_objNote);
                     }
                 }
                 else
                 {
-                    NoteItem objNote = p_objNote;
-                    m_objWriterManager.EveNoteFound(objNote);
+                    m_objWriterManager.EveNoteFound(p_objNote);
                 }
             }
             catch (Exception objException)
@@ -793,7 +786,7 @@ namespace RalvoVik.Model
                         objTreeNode.Checked = true;
                         m_objMainForm.tveFolderList.Nodes.Add(objTreeNode);
                     }
-                    TreeNode Root = (TreeNode)m_objMainForm.tveFolderList.Nodes[0];
+                    TreeNode Root = m_objMainForm.tveFolderList.Nodes[0];
                     objTreeNode = new TreeNode(objMailbox.m_strMailboxName);
                     UserInput.m_MailBoxName = objMailbox.m_strMailboxName;
                     objTreeNode.Name = objMailbox.m_objMailboxID.m_strMailboxID;
@@ -964,7 +957,7 @@ namespace RalvoVik.Model
                         {
                             if (rootNodeTree.Length == 2)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[1];
+                                TreeNode root = rootNodeTree[1];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -973,7 +966,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 3)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[2];
+                                TreeNode root = rootNodeTree[2];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -982,7 +975,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 4)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[3];
+                                TreeNode root = rootNodeTree[3];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -991,7 +984,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 5)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[4];
+                                TreeNode root = rootNodeTree[4];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -1000,7 +993,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 6)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[5];
+                                TreeNode root = rootNodeTree[5];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -1009,7 +1002,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 7)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[6];
+                                TreeNode root = rootNodeTree[6];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -1018,7 +1011,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 8)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[7];
+                                TreeNode root = rootNodeTree[7];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -1027,7 +1020,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 9)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[8];
+                                TreeNode root = rootNodeTree[8];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -1036,7 +1029,7 @@ namespace RalvoVik.Model
                             }
                             else if (rootNodeTree.Length == 10)
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[9];
+                                TreeNode root = rootNodeTree[9];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -1045,7 +1038,7 @@ namespace RalvoVik.Model
                             }
                             else
                             {
-                                TreeNode root = (TreeNode)rootNodeTree[0];
+                                TreeNode root = rootNodeTree[0];
                                 objTreeNode = new TreeNode(objTag.Name);
                                 objTreeNode.Name = objTag.FolderID.m_strFolderID;
                                 objTreeNode.Tag = objTag;
@@ -1075,13 +1068,10 @@ namespace RalvoVik.Model
         {
             try
             {
-                string[] seperator = new string[] { "\\" };
-                string path = "\\";
-                string root = "\\";
+                string[] separator = new string[] { "\\" };
 
                 //Split the folder path based on the separator array
-                string[] token = p_folderobj.m_folderPath.Split(seperator, StringSplitOptions.RemoveEmptyEntries);
-                int i = 0;
+                string[] token = p_folderobj.m_folderPath.Split(separator, StringSplitOptions.RemoveEmptyEntries);
                 TreeNode parenttree = mainRootnode;
                 //Loop the folder path
                 foreach (string item in token)
@@ -1150,7 +1140,6 @@ namespace RalvoVik.Model
         private string compressAttachment(string file, byte[] buffer, int CompressionLevel = 9)
         {
             string title_file = null;
-            bool isDone = false;
             try
             {
                 file = Path.GetFileName(file);
@@ -1203,9 +1192,9 @@ namespace RalvoVik.Model
         {
             string METHOD_NAME = "m_objReaderManager_eveMailFound";
 
-            bool flag = false;
+            bool sizeFlag = false;
             bool flag1 = false;
-            bool flag2 = false;
+            bool typeFlag = false;
             bool noDuplicateItem = true;
             bool dateFlag=false;
            
@@ -1229,12 +1218,12 @@ namespace RalvoVik.Model
             {
                 if (RalvoVik.Classes.MessageClass.f_FileSize)
                 {
-                    flag = FilterFileSize(p_objMail);
+                    sizeFlag = FilterFileSize(p_objMail);
                 }
 
                 if (RalvoVik.Classes.MessageClass.FileType)
                 {
-                    flag2 = FilterFileType(p_objMail);
+                    typeFlag = FilterFileType(p_objMail);
                 }
 
                 if (dateRangetd.Rows.Count > 0)
@@ -1290,25 +1279,25 @@ namespace RalvoVik.Model
                                 catch(Exception ex)
                                 {}
 
-                                if (m_objMainForm.f_RemoveAttachments && !flag && !flag2 && !dateFlag)
+                                if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag && !dateFlag)
                                 {
                                     RemoveAttachments(p_objMail);
                                     attachmentPath = "Removed";
                                 }
-                                else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1 && !dateFlag)
+                                else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1 && !dateFlag)
                                 {
                                     SaveAttachmentToDisk(p_objMail);
                                     attachmentPath = m_DestinationDirectory;
                                 }
                                 else if (m_objMainForm.f_CompressAttachments && 
-                                    !flag && !flag1 && !dateFlag)
+                                    !sizeFlag && !flag1 && !dateFlag)
                                 {
                                     CompressAttachmentToDisk(p_objMail);
                                     attachmentPath = m_DestinationDirectory;
 
                                 }
                                 else if (m_objMainForm.f_ExtractSaveAndCompressAttachments 
-                                    && !flag && !flag1 && !dateFlag)
+                                    && !sizeFlag && !flag1 && !dateFlag)
                                 {
                                     ExtractCompressAndAttach(p_objMail);
                                     attachmentPath = "Zipped";
@@ -1353,24 +1342,24 @@ namespace RalvoVik.Model
                             catch (Exception ex)
                             { }
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag2 && !dateFlag)
+                            if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag && !dateFlag)
                             {
                                 RemoveAttachments(p_objMail);
                                 attachmentPath = "Removed";
                             }
-                            if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1 && !dateFlag)
+                            if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1 && !dateFlag)
                             {
                                 SaveAttachmentToDisk(p_objMail);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_CompressAttachments && !flag && 
+                            else if (m_objMainForm.f_CompressAttachments && !sizeFlag && 
                                 !flag1 && !dateFlag)
                             {
                                 CompressAttachmentToDisk(p_objMail);
                                 attachmentPath = m_DestinationDirectory;
                             }
                             else if (m_objMainForm.f_ExtractSaveAndCompressAttachments
-                                && !flag && !flag1 && !dateFlag)
+                                && !sizeFlag && !flag1 && !dateFlag)
                             {
                                 ExtractCompressAndAttach(p_objMail);
                                 attachmentPath = "Zipped";
@@ -1427,14 +1416,14 @@ namespace RalvoVik.Model
             }
         }
 
-        private void m_objReaderManager_eveUpdatePercent(int p_iPercentatge)
+        private void m_objReaderManager_eveUpdatePercent(int p_iPercentage)
         {
             string METHOD_NAME = "m_objReaderManager_eveUpdatePercent";
             int Rowcount = m_objMainForm.dataGridView_Display.Rows.Count;
             Rowcount = 100 / Rowcount;
             try
             {
-                m_iPercentage = m_completedPercentage + (p_iPercentatge / Rowcount);
+                m_iPercentage = m_completedPercentage + (p_iPercentage / Rowcount);
                 if (m_iPercentage != 100)
                 {
                     if (m_objMainForm.progressBar_ExportReport.InvokeRequired)
@@ -1454,13 +1443,13 @@ namespace RalvoVik.Model
             }
         }
 
-        private void CalculatePercentage(float p_iPercentatge)
+        private void CalculatePercentage(float p_iPercentage)
         {
             string METHOD_NAME = "m_objReaderManager_eveUpdatePercent";
             float Rowcount = m_objMainForm.dataGridView_Display.Rows.Count;
             try
             {
-                m_iPercentage = m_completedPercentage + (p_iPercentatge / Rowcount);
+                m_iPercentage = m_completedPercentage + (p_iPercentage / Rowcount);
                 if (m_iPercentage != 100)
                 {
                     if (m_objMainForm.progressBarMeregJoin.InvokeRequired)
@@ -1611,11 +1600,11 @@ namespace RalvoVik.Model
             try
             {
 
-                string[] seperator = new string[] { "\\" };
+                string[] separator = new string[] { "\\" };
                 string path = "\\";
                 string root = "\\";
                 //Split the folder path based on the separator array
-                string[] token = p_folderPath.Split(seperator, StringSplitOptions.RemoveEmptyEntries);
+                string[] token = p_folderPath.Split(separator, StringSplitOptions.RemoveEmptyEntries);
                 int tempcount = token.Length - 1;
                 m_bIsNewRootNode = true;
                 //Loop the folder path
@@ -1653,12 +1642,11 @@ namespace RalvoVik.Model
 
         }
       
-        public void addRootNodeToTreeView(string p_folderName, int p_derfaultitemType, string p_folderPath, string p_parent,int p_itemCount)
+        public void addRootNodeToTreeView(string p_folderName, int p_defaultitemtype, string p_folderPath, string p_parent,int p_itemCount)
         {
             try
             {
                 m_objMergePSTRootNode = new TreeNode(p_folderName);
-                string path = null;
                 m_objMainForm.Invoke(new MergePSTAddRootNode(addRootNode), new object[] { m_objMergePSTRootNode, p_folderName, p_folderPath, p_itemCount });
                 System.Windows.Forms.Application.DoEvents();
                 System.Windows.Forms.Application.DoEvents();
@@ -1846,7 +1834,6 @@ namespace RalvoVik.Model
             try
             {
                 int attachmentscount = item.Attachments.Count;
-                int i = 0;
 
                 try
                 {
@@ -2065,18 +2052,18 @@ namespace RalvoVik.Model
             }
         }
 
-        public int CanProcess(string filename, string eXtension)
+        public int CanProcess(string filename, string fileExtension)
         {
             int isContain = 0;
             ExtentionList.Clear();
             string extension = string.Empty;
             string[] tmp = RalvoVik.Classes.MessageClass.filesExtensionString.Split(new char[] { ',' });
-            foreach (string tokenon in tmp)
+            foreach (string token in tmp)
             {
-                if (!tokenon.StartsWith("."))
-                    extension = "." + tokenon;
+                if (!token.StartsWith("."))
+                    extension = "." + token;
                 else
-                    extension = tokenon;
+                    extension = token;
                 ExtentionList.Add(extension);
             }
             
@@ -2084,7 +2071,7 @@ namespace RalvoVik.Model
 
             if (resString == "")
             {
-                resString = eXtension;
+                resString = fileExtension;
             }
 
             if (ExtentionList.Contains(resString))
@@ -2099,7 +2086,6 @@ namespace RalvoVik.Model
             m_objMainForm.SeperateCount = 0;
             m_objMainForm.SeperateFailCount = 0;
 
-            bool isCopyed = false;
             int i = 0;
             Attachment attach;
             GenericMessageItem item = (GenericMessageItem)obj;
@@ -2334,7 +2320,6 @@ namespace RalvoVik.Model
             ExtentionList.Clear();
             GenericMessageItem item = (GenericMessageItem)obj;
             bool isfilter = false;
-            int filterCount = 0;
 
             if (RalvoVik.Classes.MessageClass.FileType)
             {
@@ -2346,12 +2331,12 @@ namespace RalvoVik.Model
                         int attachmentscount = item.Attachments.Count;
 
                         string[] tmp = RalvoVik.Classes.MessageClass.filesExtensionString.Split(new char[] { ',' });
-                        foreach (string tokenon in tmp)
+                        foreach (string token in tmp)
                         {
-                            if (!tokenon.StartsWith("."))
-                                extension = "." + tokenon;
+                            if (!token.StartsWith("."))
+                                extension = "." + token;
                             else
-                                extension = tokenon;
+                                extension = token;
                             ExtentionList.Add(extension);
                         }
                         if (attachmentscount > 0)
@@ -2393,12 +2378,12 @@ namespace RalvoVik.Model
                         string extension = string.Empty;
                         int attachmentscount = item.Attachments.Count;
                         string[] tmp = RalvoVik.Classes.MessageClass.filesExtensionString.Split(new char[] { ',' });
-                        foreach (string tokenon in tmp)
+                        foreach (string token in tmp)
                         {
-                            if (!tokenon.StartsWith("."))
-                                extension = "." + tokenon;
+                            if (!token.StartsWith("."))
+                                extension = "." + token;
                             else
-                                extension = tokenon;
+                                extension = token;
                             ExtentionList.Add(extension);
                         }
                         if (attachmentscount > 0)
@@ -2433,10 +2418,9 @@ namespace RalvoVik.Model
         {
             string METHOD_NAME = "m_objReaderManager_eveCalFound";
 
-            bool flag = false;
+            bool sizeFlag = false;
             bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool typeFlag = false;
             bool noDuplicateItem = true;
 
             AppointmentItem p_objAppoint = p_objAppointment;
@@ -2451,12 +2435,12 @@ namespace RalvoVik.Model
             {
                 if (RalvoVik.Classes.MessageClass.f_FileSize)
                 {
-                    flag = FilterFileSize(p_objAppoint);
+                    sizeFlag = FilterFileSize(p_objAppoint);
                 }
 
                 if (RalvoVik.Classes.MessageClass.FileType)
                 {
-                    flag2 = FilterFileType(p_objAppoint);
+                    typeFlag = FilterFileType(p_objAppoint);
                 }
 
                 m_DemoCount++;
@@ -2481,22 +2465,22 @@ namespace RalvoVik.Model
                             { }
 
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag && !flag2)
+                            if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !sizeFlag && !typeFlag)
                             {
                                 RemoveAttachments(p_objAppointment);
                                 attachmentPath = "Removed";
                             }
-                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                             {
                                 SaveAttachmentToDisk(p_objAppointment);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                             {
                                 CompressAttachmentToDisk(p_objAppointment);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                             {
                                 ExtractCompressAndAttach(p_objAppointment);
                                 attachmentPath = "Zipped";
@@ -2528,22 +2512,22 @@ namespace RalvoVik.Model
                                 p_objAppointment.Subject = p_objAppointment.Subject + tmp[i];
                         }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
+                        if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag)
                         {
                             RemoveAttachments(p_objAppointment);
                             attachmentPath = "Removed";
                         }
-                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                         {
                             SaveAttachmentToDisk(p_objAppointment);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                         {
                             CompressAttachmentToDisk(p_objAppointment);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                         {
                             ExtractCompressAndAttach(p_objAppointment);
                             attachmentPath = "Zipped";
@@ -2594,10 +2578,9 @@ namespace RalvoVik.Model
 
             ContactItem p_objContacts = p_objContact;
 
-            bool flag = false;
+            bool sizeFlag = false;
             bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool typeFlag = false;
             bool noDuplicateItem = true;
 
             if (m_objMainForm.m_removeDuplicateFlag && RalvoVik.Classes.MessageClass.Contact)
@@ -2609,12 +2592,12 @@ namespace RalvoVik.Model
             {
                 if (RalvoVik.Classes.MessageClass.f_FileSize)
                 {
-                    flag = FilterFileSize(p_objContacts);
+                    sizeFlag = FilterFileSize(p_objContacts);
                 }
 
                 if (RalvoVik.Classes.MessageClass.FileType)
                 {
-                    flag2 = FilterFileType(p_objContacts);
+                    typeFlag = FilterFileType(p_objContacts);
                 }
 
 
@@ -2640,22 +2623,22 @@ namespace RalvoVik.Model
                             catch (Exception ex)
                             { }
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
+                            if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag)
                             {
                                 RemoveAttachments(p_objContacts);
                                 attachmentPath = "Removed";
                             }
-                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                             {
                                 SaveAttachmentToDisk(p_objContacts);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                             {
                                 CompressAttachmentToDisk(p_objContacts);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                             {
                                 ExtractCompressAndAttach(p_objContacts);
                                 attachmentPath = "Zipped";
@@ -2692,22 +2675,22 @@ namespace RalvoVik.Model
                         catch (Exception ex)
                         { }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
+                        if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag)
                         {
                             RemoveAttachments(p_objContacts);
                             attachmentPath = "Removed";
                         }
-                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                         {
                             SaveAttachmentToDisk(p_objContacts);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                         {
                             CompressAttachmentToDisk(p_objContacts);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                         {
                             ExtractCompressAndAttach(p_objContacts);
                             attachmentPath = "Zipped";
@@ -2757,10 +2740,9 @@ namespace RalvoVik.Model
 
             JournalItem p_objJournals = p_objJournal;
 
-            bool flag = false;
+            bool sizeFlag = false;
             bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool typeFlag = false;
             bool noDuplicateItem = true;
 
             if (m_objMainForm.m_removeDuplicateFlag && RalvoVik.Classes.MessageClass.Journal)
@@ -2772,12 +2754,12 @@ namespace RalvoVik.Model
             {
                 if (RalvoVik.Classes.MessageClass.f_FileSize)
                 {
-                    flag = FilterFileSize(p_objJournals);
+                    sizeFlag = FilterFileSize(p_objJournals);
                 }
 
                 if (RalvoVik.Classes.MessageClass.FileType)
                 {
-                    flag2 = FilterFileType(p_objJournals);
+                    typeFlag = FilterFileType(p_objJournals);
                 }
 
 
@@ -2803,22 +2785,22 @@ namespace RalvoVik.Model
                             catch (Exception ex)
                             { }
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
+                            if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag)
                             {
                                 RemoveAttachments(p_objJournals);
                                 attachmentPath = "Removed";
                             }
-                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                             {
                                 SaveAttachmentToDisk(p_objJournals);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                             {
                                 CompressAttachmentToDisk(p_objJournals);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                             {
                                 ExtractCompressAndAttach(p_objJournals);
                                 attachmentPath = "Zipped";
@@ -2855,22 +2837,22 @@ namespace RalvoVik.Model
                         catch (Exception ex)
                         { }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
+                        if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag)
                         {
                             RemoveAttachments(p_objJournals);
                             attachmentPath = "Removed";
                         }
-                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                         {
                             SaveAttachmentToDisk(p_objJournals);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                         {
                             CompressAttachmentToDisk(p_objJournals);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                         {
                             ExtractCompressAndAttach(p_objJournals);
                             attachmentPath = "Zipped";
@@ -2935,8 +2917,7 @@ namespace RalvoVik.Model
                 {
                     try
                     {
-                        int bytesToRead = (int)buffer.Length;
-                        FS.Write(buffer, 0, bytesToRead);
+                        FS.Write(buffer, 0, buffer.Length);
                     }
                     catch(Exception ex)
                     {
@@ -2955,10 +2936,9 @@ namespace RalvoVik.Model
         {
             string METHOD_NAME = "m_objReaderManager_eveTskFound";
 
-            bool flag = false;
+            bool sizeFlag = false;
             bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool typeFlag = false;
             bool noDuplicateItem = true;
 
             TaskItem p_objTaskFound = p_objTask;
@@ -2972,12 +2952,12 @@ namespace RalvoVik.Model
             {
                 if (RalvoVik.Classes.MessageClass.f_FileSize)
                 {
-                    flag = FilterFileSize(p_objTaskFound);
+                    sizeFlag = FilterFileSize(p_objTaskFound);
                 }
 
                 if (RalvoVik.Classes.MessageClass.FileType)
                 {
-                    flag2 = FilterFileType(p_objTaskFound);
+                    typeFlag = FilterFileType(p_objTaskFound);
                 }
 
                 m_DemoCount++;
@@ -3002,22 +2982,22 @@ namespace RalvoVik.Model
                             { }
 
 
-                            if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
+                            if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag)
                             {
                                 RemoveAttachments(p_objTaskFound);
                                 attachmentPath = "Removed";
                             }
-                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                             {
                                 SaveAttachmentToDisk(p_objTaskFound);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                             {
                                 CompressAttachmentToDisk(p_objTaskFound);
                                 attachmentPath = m_DestinationDirectory;
                             }
-                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                            else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                             {
                                 ExtractCompressAndAttach(p_objTaskFound);
                                 attachmentPath = "Zipped";
@@ -3054,22 +3034,22 @@ namespace RalvoVik.Model
                         catch (Exception ex)
                         { }
 
-                        if (m_objMainForm.f_RemoveAttachments && !flag && !flag2)
+                        if (m_objMainForm.f_RemoveAttachments && !sizeFlag && !typeFlag)
                         {
                             RemoveAttachments(p_objTaskFound);
                             attachmentPath = "Removed";
                         }
-                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractAndSaveAttachments && !sizeFlag && !flag1)
                         {
                             SaveAttachmentToDisk(p_objTaskFound);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_CompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_CompressAttachments && !sizeFlag && !flag1)
                         {
                             CompressAttachmentToDisk(p_objTaskFound);
                             attachmentPath = m_DestinationDirectory;
                         }
-                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !flag && !flag1)
+                        else if (m_objMainForm.f_ExtractSaveAndCompressAttachments && !sizeFlag && !flag1)
                         {
                             ExtractCompressAndAttach(p_objTaskFound);
                             attachmentPath = "Zipped";
@@ -3126,23 +3106,20 @@ namespace RalvoVik.Model
                     {
                         if (!(m_DemoCount > m_DemoVersion))
                         {
-                            DistListItem distItem = p_objDistList;
-                            m_objWriterManager.EveDistListItemFound(distItem);
+                            m_objWriterManager.EveDistListItemFound(p_objDistList);
                         }
                     }
                     else
                     {
                         if (!(m_DemoCount > m_DemoVersion))
                         {
-                            DistListItem distItem = p_objDistList;
-                            m_objWriterManager.EveDistListItemFound(distItem);
+                            m_objWriterManager.EveDistListItemFound(p_objDistList);
                         }
                     }
                 }
                 else
                 {
-                    DistListItem distItem = p_objDistList;
-                    m_objWriterManager.EveDistListItemFound(distItem);
+                    m_objWriterManager.EveDistListItemFound(p_objDistList);
                 }
             }
             catch (Exception ex)
@@ -3154,15 +3131,15 @@ namespace RalvoVik.Model
         public bool StopProcess()
         {
             string METHOD_NAME = "StopProcess";
-            bool flag = false;
+            bool isStopped = false;
             try
             {                
                     if (!m_ScanComplete)
                     {
                         try
                         {
-                            flag = m_objReaderManager.StopReaderProcess();
-                            m_ISResult = flag;
+                            isStopped = m_objReaderManager.StopReaderProcess();
+                            m_ISResult = isStopped;
                             m_iPercentage = 100;
                             m_iPercentage = 0;
                             m_objReaderManager.ScanCount = 0;
@@ -3219,7 +3196,7 @@ namespace RalvoVik.Model
             {
                 m_objLogFile.Error(CLASS_NAME + " ->" + METHOD_NAME, objException);
             }
-            return flag;
+            return isStopped;
         }
 
         public void DisplayCount(int p_iCount, ItemInfo p_objItemInfo, string p_MailBoxName)
@@ -3920,7 +3897,6 @@ namespace RalvoVik.Model
         public void InitailizeExportReportDetails(string p_str_Source, string p_str_Destination)
         {
             string METHOD_NAME = "InitailizeReportDetails";
-            bool flag = false;
             try
             {
                 System.Collections.Generic.List<string> strarr = new System.Collections.Generic.List<string>();
@@ -3961,7 +3937,6 @@ namespace RalvoVik.Model
 
         public void InitailizeExportReportDetailsAttachment(string p_str_Source, string p_str_Destination)
         {
-            bool flag = false;
             string METHOD_NAME = "InitailizeReportDetails";
             try
             {
@@ -4000,7 +3975,6 @@ namespace RalvoVik.Model
         public void InitailizeFailReportDetails(string p_str_Source, string p_str_Destination)
         {
             string METHOD_NAME = "InitailizeReportDetails";
-            bool flag = false;
             try
             {
                 System.Collections.Generic.List<string> strarr = new System.Collections.Generic.List<string>();
