@@ -382,7 +382,6 @@ namespace RalvoVik
         {
             try
             {
-                TreeNode sourceNode = e.Node;
                 TreeNode rootNode = getRootFolder(e.Node);
                 if (e.Node.Checked)
                 {
@@ -563,7 +562,6 @@ namespace RalvoVik
 
         private void rdobtnMergePst_CheckedChanged(object sender, EventArgs e)
         {
-            bool p = true;
             if (!((RadioButton)sender).Checked)
             {
                 return;
@@ -719,7 +717,6 @@ namespace RalvoVik
                 }
 
 
-                int v = dataGridView_ExportDisplyReport.Rows.Count;
                 foreach (DataGridViewRow Row in dataGridView_ExportDisplyReport.Rows)
                 {
 

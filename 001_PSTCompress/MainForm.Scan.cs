@@ -216,10 +216,10 @@ namespace RalvoVik
             try
             {
 
-                string SampleFilePath = Application.StartupPath + "\\Prerequisite.txt";
+                string PrerequisiteFilePath = Application.StartupPath + "\\Prerequisite.txt";
 
-                if (File.Exists(SampleFilePath))
-                    File.Delete(SampleFilePath);
+                if (File.Exists(PrerequisiteFilePath))
+                    File.Delete(PrerequisiteFilePath);
 
                 checkRequisition(true);
             }
@@ -237,14 +237,14 @@ namespace RalvoVik
         //-----------------------------------------------------------------------------------
         internal void checkRequisition(bool p_fromMenu)
         {
-            string SampleFilePath = Application.StartupPath + "\\Prerequisite.txt";
-            if (!p_fromMenu && File.Exists(SampleFilePath))
+            string PrerequisiteFilePath = Application.StartupPath + "\\Prerequisite.txt";
+            if (!p_fromMenu && File.Exists(PrerequisiteFilePath))
                 return;
 
             int outlookVersion = m_objMainFormPresenter.m_objBatchOSTManager.m_objWriterManager.GetOutlookVersion();
             string result = ".NET Framework 4.8 : Installed" + Environment.NewLine
                 + "Microsoft Outlook (needed for Outlook mode only) : " + (outlookVersion == 1000 ? "Not installed" : "Outlook " + outlookVersion);
-            File.WriteAllText(SampleFilePath, DateTime.Now + Environment.NewLine + result);
+            File.WriteAllText(PrerequisiteFilePath, DateTime.Now + Environment.NewLine + result);
             SysUtil.ShowAlert(MessageClass.strAppTitle, "Prerequisite check" + Environment.NewLine + result, Choice.OK, IconType.Information);
         }
 
@@ -272,17 +272,16 @@ namespace RalvoVik
 
         private void ToolStripMenuItem_AddFolder_Click(object sender, EventArgs e)
         {
-            string functionname = "ToolStripMenuItem_AddFolder_Click";
-            FolderBrowserDialog openFilDialog1 = null;
+            FolderBrowserDialog folderBrowserDialog = null;
             try
             {
 
-                openFilDialog1 = new FolderBrowserDialog();
-                openFilDialog1.ShowNewFolderButton = false;
-                openFilDialog1.ShowDialog();
-                if (!String.IsNullOrEmpty(openFilDialog1.SelectedPath))
+                folderBrowserDialog = new FolderBrowserDialog();
+                folderBrowserDialog.ShowNewFolderButton = false;
+                folderBrowserDialog.ShowDialog();
+                if (!String.IsNullOrEmpty(folderBrowserDialog.SelectedPath))
                 {
-                    m_objMainFormPresenter.AddFolder(openFilDialog1.SelectedPath);
+                    m_objMainFormPresenter.AddFolder(folderBrowserDialog.SelectedPath);
                 }
                 if (dataGridView_Display.RowCount > 0)
                 {
@@ -299,7 +298,6 @@ namespace RalvoVik
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            string x = keyData.ToString();
             switch (keyData.ToString())
             {
                 case "M, Alt":
@@ -382,7 +380,6 @@ namespace RalvoVik
                     }
                 }
 
-                bool DestValidation = true;
                 m_newpstcreate = true;
                 if (!Directory.Exists(txtdestMergeNew.Text))
                 {
@@ -671,7 +668,7 @@ namespace RalvoVik
 
         private void tveFolderList_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            TreeNode rtnd = getRootFolder(e.Node);            
+            TreeNode rootNode = getRootFolder(e.Node);            
             string str = e.Node.FullPath;
             str = str.Substring(str.IndexOf('\\') + 1);
         }

@@ -569,7 +569,6 @@ namespace RalvoVik
                 ExportForm objExportForm = new ExportForm(this, m_IsDemoVersion);
                 MessageClass.m_TempObjMainForm = this;
                 objExportForm.ShowDialog();
-                string destination_Path = objExportForm.m_strDestFoldPath;
 
 
                 if (objExportForm.m_BtnConvrt)
@@ -595,10 +594,10 @@ namespace RalvoVik
                 string exportAs = objParams.m_ExportAs.ToString();
                 string FileNaming = objParams.m_strNamingConvention;
                 string dest = objParams.m_strDestFoldPath;
-                int transindex = objParams.m_ConventionIndx;
+                int conventionIndex = objParams.m_ConventionIndx;
 
 
-                m_objMainFormPresenter.StartExport(exportAs, FileNaming, dest, transindex);
+                m_objMainFormPresenter.StartExport(exportAs, FileNaming, dest, conventionIndex);
             }
             catch (Exception ex)
             {
@@ -680,7 +679,6 @@ namespace RalvoVik
 
             try
             {
-                int oulookVersion = MessageClass.OutlookVersion;
                 cmbSelectMbGb.SelectedIndex = 0;
             }
             catch (Exception exc)
@@ -774,14 +772,14 @@ namespace RalvoVik
             //            event args
             //Returns   : void
             //---------------------------------------------------------
-            System.Configuration.Configuration rootWebConfig = null;
-            System.Configuration.ConfigurationSection buyLink = null;
+            System.Configuration.Configuration exeConfig = null;
+            System.Configuration.ConfigurationSection appSettingsSection = null;
             KeyValueConfigurationCollection settings = null;
             try
             {
-                rootWebConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
-                buyLink = rootWebConfig.GetSection("appSettings");
-                settings = rootWebConfig.AppSettings.Settings;
+                exeConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+                appSettingsSection = exeConfig.GetSection("appSettings");
+                settings = exeConfig.AppSettings.Settings;
 
                 Process.Start(settings["Buy Link"].Value);
             }
