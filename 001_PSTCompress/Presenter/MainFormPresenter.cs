@@ -63,7 +63,6 @@ namespace RalvoVik.Presenter
                 {
 
                     System.IO.FileInfo _objFileInfo = new System.IO.FileInfo(p_strFilePath);
-                    string _strFileName = _objFileInfo.Name;
                     long fileSize = _objFileInfo.Length;
 
                     if (m_objMainFormView.dataGridView_Display.RowCount > 0)
@@ -80,7 +79,7 @@ namespace RalvoVik.Presenter
                                     break;
                                 }
                             }
-                            catch (Exception exx) { }
+                            catch (Exception) { }
                         }
                       
 
@@ -127,11 +126,9 @@ namespace RalvoVik.Presenter
                
                 foreach (FileInfo _objFileInfo in _objFiles)
                 {
-                    string _strFileName;
                     long fileSize;
 
                     i = 0;
-                    _strFileName = _objFileInfo.Name;
                     fileSize = _objFileInfo.Length;
 
                     if (m_objMainFormView.dataGridView_Display.RowCount > 0)
@@ -186,10 +183,9 @@ namespace RalvoVik.Presenter
                 try
                 {
                     _objDirIn = new DirectoryInfo(p_FolderPath);
-                    FileInfo[] fileList = _objDirIn.GetFiles("*.pst");
-                    _objFilePathList.AddRange(fileList);
+                    _objFilePathList.AddRange(_objDirIn.GetFiles("*.pst"));
                 }
-                catch (Exception d)
+                catch (Exception)
                 {
                     
                 }
@@ -218,8 +214,7 @@ namespace RalvoVik.Presenter
         public void AddCSVFile(String f_FilePath)
         {
             String strProcName = "AddCSVFile";
-            string path = f_FilePath;
-            StreamReader ReadCSV = new StreamReader(path);
+            StreamReader ReadCSV = new StreamReader(f_FilePath);
             string line = ReadCSV.ReadLine();
             try
             {
@@ -229,7 +224,6 @@ namespace RalvoVik.Presenter
                     {
                         int i = 0;
                         System.IO.FileInfo _objFileInfo = new System.IO.FileInfo(line);
-                        string fileName = _objFileInfo.Name;
                         long fileSizeLong = _objFileInfo.Length;
 
                         if (m_objMainFormView.dataGridView_Display.RowCount > 0)

@@ -290,7 +290,7 @@ namespace RalvoVik.View
             }
 
         CheckBox m_CheckboxHeader = null;
-        bool m_bIIsAllUNcheck = false;
+        bool m_bIsAllUncheck = false;
         private void AddCheckBoxInHeader()
             {
             //creating object of checkbox grid
@@ -329,7 +329,7 @@ namespace RalvoVik.View
             try
                 {
                 //looping through each row and updating data table columns value and grid
-                if (!m_bIIsAllUNcheck)
+                if (!m_bIsAllUncheck)
                     {
                     foreach (DataGridViewRow dr in dataGridviewForSearchFiles.Rows)
                         {
@@ -342,7 +342,7 @@ namespace RalvoVik.View
                 else
                     {
                     m_CheckboxHeader.Checked = false;
-                    m_bIIsAllUNcheck = false;
+                    m_bIsAllUncheck = false;
                     }
 
                 //when there is no row in the grid disable checkbox
@@ -586,12 +586,12 @@ namespace RalvoVik.View
                     }
 
                 //check for when user has checked all rows then update grid
-                int l_iCountIsAllChecked = 0;
+                int l_iUncheckedCount = 0;
                 foreach (DataGridViewRow dr in dataGridviewForSearchFiles.Rows)
                     {
                     if (!((bool)dataGridviewForSearchFiles.m_dtCacheSource.Rows[dr.Index]["Select All"] == true))
                         {
-                        l_iCountIsAllChecked++;
+                        l_iUncheckedCount++;
                         }
                     else
                         {
@@ -600,9 +600,9 @@ namespace RalvoVik.View
                     }
 
                 //check for all checked to equal to grid rows count to uncheck header
-                if (l_iCountIsAllChecked == dataGridviewForSearchFiles.Rows.Count && m_CheckboxHeader.Checked)
+                if (l_iUncheckedCount == dataGridviewForSearchFiles.Rows.Count && m_CheckboxHeader.Checked)
                     {
-                    m_bIIsAllUNcheck = true;
+                    m_bIsAllUncheck = true;
                     m_CheckboxHeader.Checked = false;
                     }
                 }
