@@ -64,7 +64,7 @@ namespace RalvoVik.Model
         int m_ConventionIndex = 0;
         public String m_objExportAs;
         private String m_NamingConv;
-        private String m_NamingConv1;
+        private String m_NamingConvSender;
         string m_FinalFolderPath = null;
         string m_TempFolderPath = null;
         public string m_MailBoxName = null;
@@ -93,9 +93,9 @@ namespace RalvoVik.Model
         {
             string MethodName = "GetWriter";
             this.m_objExportAs = p_ExportType;
-            string CreateWriterClass = null;
-            string p_WriterDllPath = null;
-            string p_WriterVersion = null;
+            string WriterDllName = null;
+            string WriterDllPath = null;
+            string WriterFactoryClass = null;
             string strPath = p_DestPath;
             object[] pobjParams = new object[1];
             TORTEZA.WriterManager.WriterManager objWriterMgr = new TORTEZA.WriterManager.WriterManager();
@@ -107,18 +107,18 @@ namespace RalvoVik.Model
                 if (p_ExportType == "pst")
                 {
                     //Get Writer From XML File
-                    GetClassNameFromWriterXMLFile(p_ExportType.ToString(), out p_WriterVersion, out CreateWriterClass, "");
+                    GetClassNameFromWriterXMLFile(p_ExportType.ToString(), out WriterFactoryClass, out WriterDllName, "");
                     if (withoutlook == false)
                     {
-                        CreateWriterClass = "PAW.dll";
+                        WriterDllName = "PAW.dll";
                     }
                     // Outlook profile name set 
-                    if (this.m_objMainForm.m_MergeInOutlookProfile && !CreateWriterClass.Equals("PAW.dll") && !string.IsNullOrEmpty(p_OutlookProfileName))
+                    if (this.m_objMainForm.m_MergeInOutlookProfile && !WriterDllName.Equals("PAW.dll") && !string.IsNullOrEmpty(p_OutlookProfileName))
                     {
                         this.m_objWriterParams.OutlooProfileName = p_OutlookProfileName;
                     }
                     
-                    p_WriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + CreateWriterClass;
+                    WriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + WriterDllName;
                     if (m_objMainForm.m_newpstcreate)
                     {
                         strPath = (p_DestPath + "\\" + m_objBatchOSTManager.currentPath);
@@ -137,7 +137,7 @@ namespace RalvoVik.Model
 
                     this.m_objWriterParams.SizeLimit = MessageClass.MaxPSTSize ;
                     pobjParams[0] = this.m_objWriterParams;
-                    m_IsWrtResult = GetWriterObj(p_ExportType, p_WriterVersion, p_WriterDllPath, objWriterMgr, pobjParams);
+                    m_IsWrtResult = GetWriterObj(p_ExportType, WriterFactoryClass, WriterDllPath, objWriterMgr, pobjParams);
                 }
                 #endregion
                 if (m_IsWrtResult)
@@ -154,9 +154,9 @@ namespace RalvoVik.Model
         {
             string MethodName = "GetWriter";
             this.m_objExportAs = p_ExportType;
-            string CreateWriterClass = null;
-            string p_WriterDllPath = null;
-            string p_WriterVersion = null;
+            string WriterDllName = null;
+            string WriterDllPath = null;
+            string WriterFactoryClass = null;
             string strPath = p_DestPath;
             this.m_NamingConvention = p_NamingConvention;
             this.m_ConventionIndex = p_ConventionIndex;
@@ -178,8 +178,8 @@ namespace RalvoVik.Model
                 #region ##1. Creates Writer Object for (PST/MSG/EML/MBOX) and set params##
 
                 //Get Writer From XML File
-                GetClassNameFromWriterXMLFile(p_ExportType.ToString(), out p_WriterVersion, out CreateWriterClass, "");
-                p_WriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + CreateWriterClass;
+                GetClassNameFromWriterXMLFile(p_ExportType.ToString(), out WriterFactoryClass, out WriterDllName, "");
+                WriterDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + WriterDllName;
 
                 strPath = p_DestPath;
                 this.m_objWriterParams.p_strPath = strPath;
@@ -191,7 +191,7 @@ namespace RalvoVik.Model
 
                 this.m_objWriterParams.SizeLimit = MessageClass.MaxPSTSize;
                 pobjParams[0] = this.m_objWriterParams;
-                m_IsWrtResult = GetWriterObj(p_ExportType, p_WriterVersion, p_WriterDllPath, objWriterMgr, pobjParams);
+                m_IsWrtResult = GetWriterObj(p_ExportType, WriterFactoryClass, WriterDllPath, objWriterMgr, pobjParams);
                 #endregion
 
                 if (m_IsWrtResult)
@@ -484,7 +484,6 @@ namespace RalvoVik.Model
                 str_Mail.Clear();
                 TORTEZA.SysMessagingItems.Folder objFolder = (TORTEZA.SysMessagingItems.Folder)p_FldrFound;
                 m_Folder = objFolder;
-                string strfolderpth = objFolder.m_folderPath;
 
                 if (m_MailBoxName == null)
                     m_MailBoxName = objFolder.m_strMailboxName;
@@ -499,25 +498,25 @@ namespace RalvoVik.Model
                     string displaytxt2 = "IPMRoot";
                     if (objFolder.m_folderPath.Contains(displaytxt))
                     {
-                        int result = displaytxt.Length;
-                        int length = objFolder.m_folderPath.IndexOf(displaytxt) + result;
-                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt.Length;
+                        int startIndex = objFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(startIndex);
                         if (objFolder.m_folderPath.Equals("\\"))
                             return;
                     }
                     else if (objFolder.m_folderPath.Contains(displaytxt1))
                     {
-                        int result = displaytxt1.Length;
-                        int length = objFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt1.Length;
+                        int startIndex = objFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(startIndex);
                         if (objFolder.m_folderPath.Equals("\\"))
                             return;
                     }
                     else if (objFolder.m_folderPath.Contains(displaytxt2))
                     {
-                        int result = displaytxt2.Length;
-                        int length = objFolder.m_folderPath.IndexOf(displaytxt2) + result;
-                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt2.Length;
+                        int startIndex = objFolder.m_folderPath.IndexOf(displaytxt2) + markerLength;
+                        objFolder.m_folderPath = objFolder.m_folderPath.Substring(startIndex);
                     }
                     if (m_IWriterObj != null)
                     {
@@ -554,7 +553,6 @@ namespace RalvoVik.Model
         /// <param name="p_MailFound">TORTEZA.OST.Mail Object</param>
         public void ConvertOstToPst(object p_MailFound)
         {
-            bool folderpath = false;
             TORTEZA.SysMessagingItems.Mail objEmailItem = (TORTEZA.SysMessagingItems.Mail)p_MailFound;
             Folder objRDOFolder = null;
             try
@@ -574,15 +572,15 @@ namespace RalvoVik.Model
                     string displaytxt1 = "Top of Outlook data file";
                     if (objRDOFolder.m_folderPath.Contains(displaytxt))
                     {
-                        int result = displaytxt.Length;
-                        int length = objRDOFolder.m_folderPath.IndexOf(displaytxt) + result;
-                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt.Length;
+                        int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                     }
                     else if (objRDOFolder.m_folderPath.Contains(displaytxt1))
                     {
-                        int result = displaytxt1.Length;
-                        int length = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt1.Length;
+                        int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                     }
                     if (m_IWriterObj != null)
                         m_IWriterObj.AddItem(objRDOFolder, objCreateParams);
@@ -722,12 +720,10 @@ namespace RalvoVik.Model
             bool isitemadd = false;
             string toarrval = "";
             string subjectIDval = "";
-            string str = "";
             string frmarrval = "";
-            string fromarrval = "";
+            string bccarrval = "";
             string bodyarrval = "";
             string ccarrval = "";
-            string AttArrval = "";
             string senarrval = "";
             string intval = "";
             string concatenation = "";
@@ -748,14 +744,14 @@ namespace RalvoVik.Model
                     bodyarrval = "";
                     if (!string.IsNullOrEmpty(p_Mail.HTMLBody))
                     {
-                        bodyarrval = createMD5Hash((p_Mail.HTMLBody.Trim().Replace(" ", string.Empty)));
+                        bodyarrval = createMD5Hash(p_Mail.HTMLBody.Trim().Replace(" ", string.Empty));
                     }
                     else
                         bodyarrval = "";
                 }
                 else
                 {
-                    bodyarrval = bodyarrval = createMD5Hash((p_Mail.Body.Trim().Replace(" ", string.Empty)));
+                    bodyarrval = bodyarrval = createMD5Hash(p_Mail.Body.Trim().Replace(" ", string.Empty));
                 }
                 concatenation = concatenation + bodyarrval;
             }
@@ -856,9 +852,9 @@ namespace RalvoVik.Model
             {
                 if (!string.IsNullOrEmpty(p_Mail.BCC))
                 {
-                    fromarrval = p_Mail.BCC.Trim();
+                    bccarrval = p_Mail.BCC.Trim();
                 }
-                concatenation = concatenation + fromarrval;
+                concatenation = concatenation + bccarrval;
             }
             if (concatenation.Equals("0"))
             {
@@ -888,9 +884,9 @@ namespace RalvoVik.Model
         {
             int DayVal = 0;
             int MonthVal = 0;
-            int OutloSecondVal = 0;
-            int ProcessOutloMinVal = 0;
-            int ProcessOutloHRVal = 0;
+            int SecondVal = 0;
+            int MinuteVal = 0;
+            int HourVal = 0;
             int YearVal = 0;
             string HH = "";
             string mm = "";
@@ -903,14 +899,14 @@ namespace RalvoVik.Model
             {
                 DayVal = p_iDay;
                 MonthVal = p_iMonth;
-                OutloSecondVal = p_iSec;
-                ProcessOutloMinVal = p_iMin;
-                ProcessOutloHRVal = p_iHr;
+                SecondVal = p_iSec;
+                MinuteVal = p_iMin;
+                HourVal = p_iHr;
                 yyyy = p_iYear.ToString();
-                if (OutloSecondVal > 0)
+                if (SecondVal > 0)
                 {
                     //for ss part
-                    int Sec = OutloSecondVal;
+                    int Sec = SecondVal;
                     if (Sec < 10)
                     {
                         SS = "0" + Sec.ToString();
@@ -921,25 +917,25 @@ namespace RalvoVik.Model
                 }
                 else
                 {
-                    int Sec = OutloSecondVal;
-                    if (ProcessOutloMinVal > 0)
+                    int Sec = SecondVal;
+                    if (MinuteVal > 0)
                     {
-                        ProcessOutloMinVal = ProcessOutloMinVal - 1;
+                        MinuteVal = MinuteVal - 1;
                     }
                     SS = "0" + Sec.ToString();
                 }
-                if (ProcessOutloMinVal < 10)
+                if (MinuteVal < 10)
                 {
-                    mm = "0" + ProcessOutloMinVal.ToString();
+                    mm = "0" + MinuteVal.ToString();
                 }
                 else
-                    mm = ProcessOutloMinVal.ToString();
-                if (ProcessOutloHRVal < 10)
+                    mm = MinuteVal.ToString();
+                if (HourVal < 10)
                 {
-                    HH = "0" + ProcessOutloHRVal.ToString();
+                    HH = "0" + HourVal.ToString();
                 }
                 else
-                    HH = ProcessOutloHRVal.ToString();
+                    HH = HourVal.ToString();
                 if (DayVal < 10)
                 {
                     dd = "0" + DayVal.ToString();
@@ -971,14 +967,11 @@ namespace RalvoVik.Model
         {
             string MethodName = "ConvertOstToPDF";
             string FinalBodyPath = null;
-            string PTempPath = null;
-            string SrcPath = null;
-            string Dater = null;
+            string DestFilePath = null;
 
             try
             {
                 TORTEZA.SysMessagingItems.Mail objEmailItem = (TORTEZA.SysMessagingItems.Mail)p_MailFound;
-                string objEmailItemPathh = objEmailItem.m_strEMLFilePath;
                 m_TempFolderPath = objEmailItem.m_strFolderPath;
                 TORTEZA.SysMessagingItems.Folder objRDOFolder = null;
                 
@@ -996,9 +989,9 @@ namespace RalvoVik.Model
                 string PdfBodyName = RemoveInvalidCharsFromFileName(m_NamingConv);
                 FinalBodyPath = objEmailItem.FolderPath;
                 FinalBodyPath = FinalBodyPath.TrimStart(new char[] { '\\' });
-                int mail = m_MailBoxName.Length;
+                int mailBoxNameLength = m_MailBoxName.Length;
 
-                FinalBodyPath = FinalBodyPath.Substring(mail);
+                FinalBodyPath = FinalBodyPath.Substring(mailBoxNameLength);
                 FinalBodyPath = m_strFinalPath + FinalBodyPath;
 
                 m_iMailCount = m_iMailCount + 1;
@@ -1010,17 +1003,16 @@ namespace RalvoVik.Model
 
                 CreateParams objCreateParams = new CreateParams();
                 
-                Dater = FinalBodyPath + PdfBodyName + ".pdf";
-                while (File.Exists(Dater))
+                DestFilePath = FinalBodyPath + PdfBodyName + ".pdf";
+                while (File.Exists(DestFilePath))
                 {
-                    Dater = FinalBodyPath + PdfBodyName + "(" + cnt.ToString() + ")" + ".pdf"; cnt++;
+                    DestFilePath = FinalBodyPath + PdfBodyName + "(" + cnt.ToString() + ")" + ".pdf"; cnt++;
                     m_iCount += 1;
                 }
-                PdfBodyName = Path.GetFileNameWithoutExtension(Dater);
+                PdfBodyName = Path.GetFileNameWithoutExtension(DestFilePath);
                 if (this.m_ConventionIndex == 7)
                 {
-                    string FileNameFrmNmCn = CheckIfFilePathIsLong(FinalBodyPath, m_FinalPath, PdfBodyName);
-                    PdfBodyName = FileNameFrmNmCn;
+                    PdfBodyName = CheckIfFilePathIsLong(FinalBodyPath, m_FinalPath, PdfBodyName);
                 }
 
                 objCreateParams.DestinationFileNameWithoutExtension = PdfBodyName;
@@ -1028,8 +1020,8 @@ namespace RalvoVik.Model
                 objCreateParams.objGenericMsgItem = objEmailItem;
                 objCreateParams.ShortFolderPath = m_FinalPath;
 
-                string PTempPat = objEmailItem.m_strEMLFilePath;
-                PTempPat = Path.GetDirectoryName(PTempPat);
+                string PdfTempPath = objEmailItem.m_strEMLFilePath;
+                PdfTempPath = Path.GetDirectoryName(PdfTempPath);
                 SysWriterCommon.PDFSettings PDFPageDetails = new SysWriterCommon.PDFSettings();
                 {
                     PDFPageDetails.Top_Margin = "2.0";
@@ -1059,7 +1051,7 @@ namespace RalvoVik.Model
                 {
                     m_IWriterObj.AddItem(objRDOFolder, objCreateParams);
                 }
-                ProcessTempPath(PTempPat);
+                ProcessTempPath(PdfTempPath);
             }
             catch (Exception ex)
             {
@@ -1070,12 +1062,11 @@ namespace RalvoVik.Model
         {
             string MethodName = "ConvertOstToEml";
             string DestinationFolderPath = null;
-            string SrcPath = null;
             string DestinationFilePath = null;
             try
             {
                 TORTEZA.SysMessagingItems.Mail objEmailItem = (TORTEZA.SysMessagingItems.Mail)p_MailFound;
-                string objEmailItemPathh = objEmailItem.m_strEMLFilePath;
+                string objEmailItemPath = objEmailItem.m_strEMLFilePath;
                 m_TempFolderPath = objEmailItem.FolderPath;
                 int cnt = 1;
                 if (m_FinalFolderPath == null)
@@ -1088,15 +1079,15 @@ namespace RalvoVik.Model
                     m_FinalFolderPath = m_TempFolderPath;
                 }
                 SelectNamingConvention(objEmailItem, "Mail");
-                string EMlBodyName = RemoveInvalidCharsFromFileName(m_NamingConv);
+                string EmlBodyName = RemoveInvalidCharsFromFileName(m_NamingConv);
                 DestinationFolderPath = objEmailItem.FolderPath;
                 DestinationFolderPath = DestinationFolderPath.TrimStart(new char[] { '\\' });
-                int mail = m_MailBoxName.Length;
-                DestinationFolderPath = DestinationFolderPath.Substring(mail);
+                int mailBoxNameLength = m_MailBoxName.Length;
+                DestinationFolderPath = DestinationFolderPath.Substring(mailBoxNameLength);
                 DestinationFolderPath = m_strFinalPath + DestinationFolderPath;
 
                 m_iMailCount = m_iMailCount + 1;
-                string DestFilePath = CheckIfFilePathIsLongEML(DestinationFolderPath, m_FinalPath, EMlBodyName);
+                string DestFilePath = CheckIfFilePathIsLongEML(DestinationFolderPath, m_FinalPath, EmlBodyName);
 
                 if (m_PathChanged == false)
                 {
@@ -1123,15 +1114,15 @@ namespace RalvoVik.Model
                             }
                         }
                     }
-                     DestinationFilePath = DestinationFolderPath.TrimEnd(new char[] { '\\' }) + "\\" + EMlBodyName.TrimEnd(new char[] { ' '}) + ".EML";
+                     DestinationFilePath = DestinationFolderPath.TrimEnd(new char[] { '\\' }) + "\\" + EmlBodyName.TrimEnd(new char[] { ' '}) + ".EML";
                         while (File.Exists(DestinationFilePath))
                         {
-                            DestinationFilePath = Path.GetDirectoryName(DestinationFilePath) + "\\" + EMlBodyName + "(" + cnt.ToString() + ")" + ".EML"; cnt++;
+                            DestinationFilePath = Path.GetDirectoryName(DestinationFilePath) + "\\" + EmlBodyName + "(" + cnt.ToString() + ")" + ".EML"; cnt++;
                         }
                         if (!File.Exists(objEmailItem.m_strEMLFilePath))
                         {
-                            MailManipulator objMailManpulator = new MailManipulator();
-                            objMailManpulator.convertEmailItemToEml(ref objEmailItem, objEmailItemPathh, objEmailItemPathh);
+                            MailManipulator objMailManipulator = new MailManipulator();
+                            objMailManipulator.convertEmailItemToEml(ref objEmailItem, objEmailItemPath, objEmailItemPath);
                         }
                     //This function will compare the file path obtained through the naming convention and the TempPath, if the total count is greater than 248 then it will shorten the
                     //path and generate new shorted path!
@@ -1141,17 +1132,17 @@ namespace RalvoVik.Model
                 {
                     while (File.Exists(DestFilePath))
                     {
-                        DestFilePath = Path.GetDirectoryName(DestFilePath) + "\\" + EMlBodyName + "(" + cnt.ToString() + ")" + ".EML"; cnt++;
+                        DestFilePath = Path.GetDirectoryName(DestFilePath) + "\\" + EmlBodyName + "(" + cnt.ToString() + ")" + ".EML"; cnt++;
                     }
                     if (!File.Exists(objEmailItem.m_strEMLFilePath))
                     {
-                        MailManipulator objMailManpulator = new MailManipulator();
-                        objMailManpulator.convertEmailItemToEml(ref objEmailItem, objEmailItemPathh, objEmailItemPathh);
+                        MailManipulator objMailManipulator = new MailManipulator();
+                        objMailManipulator.convertEmailItemToEml(ref objEmailItem, objEmailItemPath, objEmailItemPath);
                     }
                 }
                 try
                 {
-                    File.Copy(objEmailItemPathh, DestFilePath);
+                    File.Copy(objEmailItemPath, DestFilePath);
                     m_emlfileCount++;
                 }
 
@@ -1179,7 +1170,7 @@ namespace RalvoVik.Model
                 }
 
                 m_objBatchOSTManager.updateMailsCount(m_iMailCount, m_MailBoxName);
-                File.Delete(objEmailItemPathh);
+                File.Delete(objEmailItemPath);
             }
             catch (Exception ex)
             {
@@ -1204,7 +1195,6 @@ namespace RalvoVik.Model
         /// <returns></returns>
         public static string GetLastCounterFromDestination(string p_FilePath)
         {
-            string m_strFileName = null;
             int Counter = 0;
 
             try
@@ -1223,7 +1213,6 @@ namespace RalvoVik.Model
         public string CheckIfFilePathIsLong(string p_FilePath, string p_ShortFolderPath, string f_FileNameFrmNmCn)
         {
             string MethodName = "CheckIfFilePathIsLong";
-            bool PathChanged = false;
             try
             {
                 if (p_FilePath.Length > 250)
@@ -1254,7 +1243,6 @@ namespace RalvoVik.Model
         public string CheckIfFilePathIsLongEML(string p_FilePath, string p_ShortFolderPath, string f_FileNameFrmNmCn)
         {
             string MethodName = "CheckIfFilePathIsLongEML";
-            bool PathChanged = false;
             try
             {
                 m_PathChanged = false;
@@ -1289,12 +1277,10 @@ namespace RalvoVik.Model
         {
             string MethodName = "ConvertOstToEml";
             string FinalBodyPath = null;
-            string SrcPath = null;
             string DestFilePath = null;
             try
             {
                 TORTEZA.SysMessagingItems.Mail objEmailItem = (TORTEZA.SysMessagingItems.Mail)p_MailFound;
-                string objEmailItemPathh = objEmailItem.m_strEMLFilePath;
                 m_TempFolderPath = objEmailItem.FolderPath;
 
                 TORTEZA.SysMessagingItems.Folder objRDOFolder = null;
@@ -1313,16 +1299,15 @@ namespace RalvoVik.Model
                 string MsgBodyName = RemoveInvalidCharsFromFileName(m_NamingConv);
                 FinalBodyPath = objEmailItem.FolderPath;
                 FinalBodyPath = FinalBodyPath.TrimStart(new char[] { '\\' });
-                int mail = m_MailBoxName.Length;
-                FinalBodyPath = FinalBodyPath.Substring(mail);
+                int mailBoxNameLength = m_MailBoxName.Length;
+                FinalBodyPath = FinalBodyPath.Substring(mailBoxNameLength);
                 FinalBodyPath = m_strFinalPath + FinalBodyPath;
 
                 m_iMailCount = m_iMailCount + 1;
 
                 if (this.m_ConventionIndex == 7)
                 {
-                    string FileNameFrmNmCn = CheckIfFilePathIsLong(FinalBodyPath, m_FinalPath, MsgBodyName);
-                    MsgBodyName = FileNameFrmNmCn;
+                    MsgBodyName = CheckIfFilePathIsLong(FinalBodyPath, m_FinalPath, MsgBodyName);
                 }
                 string objRDOFolderID = objEmailItem.m_objMail_ID.m_objFolderID.m_strFolderID;
                 if (m_objBatchOSTManager.m_FolderInfo.ContainsKey(objRDOFolderID))
@@ -1341,13 +1326,13 @@ namespace RalvoVik.Model
                 objCreateParams.DestinationFolderPath = FinalBodyPath;
                 objCreateParams.objGenericMsgItem = objEmailItem;
                 objCreateParams.ShortFolderPath = m_FinalPath;
-                string MsgTempPat = objEmailItem.m_strEMLFilePath;
-                MsgTempPat = Path.GetDirectoryName(MsgTempPat);
+                string MsgTempPath = objEmailItem.m_strEMLFilePath;
+                MsgTempPath = Path.GetDirectoryName(MsgTempPath);
                 if (m_IWriterObj != null)
                 {
                     m_IWriterObj.AddItem(objRDOFolder, objCreateParams);
                 }
-                ProcessTempPath(MsgTempPat);
+                ProcessTempPath(MsgTempPath);
             }
             catch (Exception ex)
             {
@@ -1375,15 +1360,15 @@ namespace RalvoVik.Model
                 string displaytxt1 = "Top of Outlook data file";
                 if (objRDOFolder.m_folderPath.Contains(displaytxt))
                 {
-                    int result = displaytxt.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                 }
                 else if (objRDOFolder.m_folderPath.Contains(displaytxt1))
                 {
-                    int result = displaytxt1.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt1.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                 }
                 if (m_IWriterObj != null)
                     m_IWriterObj.AddItem(objRDOFolder, objCreateParams);
@@ -1400,8 +1385,7 @@ namespace RalvoVik.Model
             string stdate = "";
             string enddate = "";
             string Category = "";
-            string Attach = "";
-            string Locationn = "";
+            string Location = "";
             string to = "";
             string cc = "";
             string bcc = "";
@@ -1423,13 +1407,11 @@ namespace RalvoVik.Model
             }
             if (MessageClass.Calender_StartDate == true)
             {
-                DateTime start = f_objAppointment.Start;
                 stdate = createDateTime(f_objAppointment.Start.Day, f_objAppointment.Start.Month, f_objAppointment.Start.Second, f_objAppointment.Start.Minute, f_objAppointment.Start.Hour, f_objAppointment.Start.Year);
                 concatenation = concatenation + stdate;
             }
             if (MessageClass.Calender_EndDate == true)
             {
-                DateTime end = f_objAppointment.End;
                 enddate = createDateTime(f_objAppointment.End.Day, f_objAppointment.End.Month, f_objAppointment.End.Second, f_objAppointment.End.Minute, f_objAppointment.End.Hour, f_objAppointment.End.Year);
                 concatenation = concatenation + enddate;
             }
@@ -1530,13 +1512,13 @@ namespace RalvoVik.Model
             {
                 if (!String.IsNullOrEmpty(f_objAppointment.Location))
                 {
-                    Locationn = f_objAppointment.Location.Trim(); ;
-                    concatenation = concatenation + Locationn;
+                    Location = f_objAppointment.Location.Trim(); ;
+                    concatenation = concatenation + Location;
                 }
                 else
                 {
-                    Locationn = "apploc";
-                    concatenation = concatenation + Locationn;
+                    Location = "apploc";
+                    concatenation = concatenation + Location;
                     concatenation = concatenation.Trim();
                 }
             }
@@ -1568,7 +1550,6 @@ namespace RalvoVik.Model
             string MethodName = "EveContFound";
             TORTEZA.SysMessagingItems.Folder objRDOFolder = null;
             TORTEZA.SysMessagingItems.ContactItem objContactItem = (TORTEZA.SysMessagingItems.ContactItem)p_ContactItem;
-            bool isitemadd = false;
             try
             {
 
@@ -1585,15 +1566,15 @@ namespace RalvoVik.Model
                 string displaytxt1 = "Top of Outlook data file";
                 if (objRDOFolder.m_folderPath.Contains(displaytxt))
                 {
-                    int result = displaytxt.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                 }
                 else if (objRDOFolder.m_folderPath.Contains(displaytxt1))
                 {
-                    int result = displaytxt1.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt1.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
 
                 }
                 if (m_IWriterObj != null)
@@ -1819,15 +1800,15 @@ namespace RalvoVik.Model
                 string displaytxt1 = "Top of Outlook data file";
                 if (objRDOFolder.m_folderPath.Contains(displaytxt))
                 {
-                    int result = displaytxt.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                 }
                 else if (objRDOFolder.m_folderPath.Contains(displaytxt1))
                 {
-                    int result = displaytxt1.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt1.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
 
                 }
                 if (m_objMainForm.m_removeDuplicateFlag)
@@ -1873,7 +1854,7 @@ namespace RalvoVik.Model
             string Categories = "";
             string Size = "";
             string CreationTime = "";
-            string Bodyy = "";
+            string BodyHash = "";
 
             string concatenation = "";
             if (MessageClass.Notes_Subject == true)
@@ -1894,13 +1875,13 @@ namespace RalvoVik.Model
             {
                 if (!String.IsNullOrEmpty(f_objNoteItem.Body))
                 {
-                    Bodyy = createMD5Hash((f_objNoteItem.Body.Trim().Replace(" ", string.Empty)));
+                    BodyHash = createMD5Hash(f_objNoteItem.Body.Trim().Replace(" ", string.Empty));
                 }
                 else if (!String.IsNullOrEmpty(f_objNoteItem.HTMLBody))
                 {
-                    Bodyy = createMD5Hash((f_objNoteItem.HTMLBody.Trim().Replace(" ", string.Empty)));
+                    BodyHash = createMD5Hash(f_objNoteItem.HTMLBody.Trim().Replace(" ", string.Empty));
                 }
-                concatenation = concatenation + Bodyy;
+                concatenation = concatenation + BodyHash;
             }
             if (MessageClass.Notes_Categories == true)
             {
@@ -1918,7 +1899,6 @@ namespace RalvoVik.Model
             }
             if (MessageClass.Notes_CreationTime == true)
             {
-                DateTime createtime = f_objNoteItem.CreationTime.Date;
                 CreationTime = createDateTime(f_objNoteItem.CreationTime.Day, f_objNoteItem.CreationTime.Month, f_objNoteItem.CreationTime.Second, f_objNoteItem.CreationTime.Minute, f_objNoteItem.CreationTime.Hour, f_objNoteItem.CreationTime.Year);
                 concatenation = concatenation + CreationTime;
             }
@@ -1971,15 +1951,15 @@ namespace RalvoVik.Model
                 string displaytxt1 = "Top of Outlook data file";
                 if (objRDOFolder.m_folderPath.Contains(displaytxt))
                 {
-                    int result = displaytxt.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                 }
                 else if (objRDOFolder.m_folderPath.Contains(displaytxt1))
                 {
-                    int result = displaytxt1.Length;
-                    int length = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                    int markerLength = displaytxt1.Length;
+                    int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                    objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
 
                 }
                 if (m_IWriterObj != null)
@@ -1997,8 +1977,7 @@ namespace RalvoVik.Model
             string Subject = "";
             string Categories = "";
             string sttime = "";
-            string Attachment = "";
-            string Bodyy = "";
+            string BodyHash = "";
             string EntryType = "";
             string Companies = "";
 
@@ -2013,7 +1992,6 @@ namespace RalvoVik.Model
             }
             if (MessageClass.Journal_Start == true)
             {
-                DateTime sta = f_objJrnlItem.Start.Date;
                 sttime = createDateTime(f_objJrnlItem.Start.Day, f_objJrnlItem.Start.Month, f_objJrnlItem.Start.Second, f_objJrnlItem.Start.Minute, f_objJrnlItem.Start.Hour, f_objJrnlItem.Start.Year);
                 concatenation = concatenation + sttime;
             }
@@ -2051,13 +2029,13 @@ namespace RalvoVik.Model
             {
                 if (!String.IsNullOrEmpty(f_objJrnlItem.Body))
                 {
-                    Bodyy = createMD5Hash((f_objJrnlItem.Body.Trim().Replace(" ", string.Empty)));
+                    BodyHash = createMD5Hash(f_objJrnlItem.Body.Trim().Replace(" ", string.Empty));
                 }
                 else if (!String.IsNullOrEmpty(f_objJrnlItem.HTMLBody))
                 {
-                    Bodyy = createMD5Hash((f_objJrnlItem.HTMLBody.Trim().Replace(" ", string.Empty)));
+                    BodyHash = createMD5Hash(f_objJrnlItem.HTMLBody.Trim().Replace(" ", string.Empty));
                 }
-                concatenation = concatenation + Bodyy;
+                concatenation = concatenation + BodyHash;
             }
             if (MessageClass.Journal_Categories == true)
             {
@@ -2141,15 +2119,15 @@ namespace RalvoVik.Model
                     string displaytxt1 = "Top of Outlook data file";
                     if (objRDOFolder.m_folderPath.Contains(displaytxt))
                     {
-                        int result = displaytxt.Length;
-                        int length = objRDOFolder.m_folderPath.IndexOf(displaytxt) + result;
-                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt.Length;
+                        int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                     }
                     else if (objRDOFolder.m_folderPath.Contains(displaytxt1))
                     {
-                        int result = displaytxt1.Length;
-                        int length = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt1.Length;
+                        int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
 
                     }
                     if (m_IWriterObj != null)
@@ -2168,10 +2146,8 @@ namespace RalvoVik.Model
             string duedate = "";
             string startdate = "";
             string Category = "";
-            string Attach = "";
-            string Bodyy = "";
+            string BodyHash = "";
             string company = "";
-            int sts = 0;
             string concatenation = "";
             if (MessageClass.Task_Subject == true)
             {
@@ -2183,7 +2159,6 @@ namespace RalvoVik.Model
             }
             if (MessageClass.Task_StartDate == true)
             {
-                DateTime startTime = f_objTaskItem.StartDate.Date;
                 startdate = createDateTime(f_objTaskItem.StartDate.Day, f_objTaskItem.StartDate.Month, f_objTaskItem.StartDate.Second, f_objTaskItem.StartDate.Minute, f_objTaskItem.StartDate.Hour, f_objTaskItem.StartDate.Year);
                 concatenation = concatenation + startdate;
             }
@@ -2191,18 +2166,17 @@ namespace RalvoVik.Model
             {
                 if (!String.IsNullOrEmpty(f_objTaskItem.Body))
                 {
-                    Bodyy = createMD5Hash((f_objTaskItem.Body.Trim().Replace(" ", string.Empty)));
+                    BodyHash = createMD5Hash(f_objTaskItem.Body.Trim().Replace(" ", string.Empty));
                 }
                 else if (!String.IsNullOrEmpty(f_objTaskItem.HTMLBody))
                 {
-                    Bodyy = createMD5Hash((f_objTaskItem.HTMLBody.Trim().Replace(" ", string.Empty)));
+                    BodyHash = createMD5Hash(f_objTaskItem.HTMLBody.Trim().Replace(" ", string.Empty));
                 }
 
-                concatenation = concatenation + Bodyy;
+                concatenation = concatenation + BodyHash;
             }
             if (MessageClass.Task_DueDate == true)
             {
-                DateTime dueTime = f_objTaskItem.DueDate.Date;
                 duedate = createDateTime(f_objTaskItem.DueDate.Day, f_objTaskItem.DueDate.Month, f_objTaskItem.DueDate.Second, f_objTaskItem.DueDate.Minute, f_objTaskItem.DueDate.Hour, f_objTaskItem.DueDate.Year);
                 concatenation = concatenation + duedate;
             }
@@ -2242,8 +2216,7 @@ namespace RalvoVik.Model
                     {
                         try
                         {
-                            TORTEZA.SysMessagingItems.Status test = f_objTaskItem.Status;
-                            string Val = test.ToString().Trim('"');
+                            string Val = f_objTaskItem.Status.ToString().Trim('"');
                             concatenation = concatenation + Val;
                             concatenation = concatenation.Trim();
                         }
@@ -2318,7 +2291,6 @@ namespace RalvoVik.Model
             string MethodName = "EveDistListItemFound";
             TORTEZA.SysMessagingItems.Folder objRDOFolder = null;
             TORTEZA.SysMessagingItems.DistListItem objDistListItem = (TORTEZA.SysMessagingItems.DistListItem)p_objDistList;
-            bool isitemadd = false;
             try
             {
                 string strSourceFolderPath = objDistListItem.FolderPath.Trim(new char[] { '\\' });
@@ -2339,15 +2311,15 @@ namespace RalvoVik.Model
                     string displaytxt1 = "Top of Outlook data file";
                     if (objRDOFolder.m_folderPath.Contains(displaytxt))
                     {
-                        int result = displaytxt.Length;
-                        int length = objRDOFolder.m_folderPath.IndexOf(displaytxt) + result;
-                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt.Length;
+                        int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt) + markerLength;
+                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
                     }
                     else if (objRDOFolder.m_folderPath.Contains(displaytxt1))
                     {
-                        int result = displaytxt1.Length;
-                        int length = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + result;
-                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(length);
+                        int markerLength = displaytxt1.Length;
+                        int startIndex = objRDOFolder.m_folderPath.IndexOf(displaytxt1) + markerLength;
+                        objRDOFolder.m_folderPath = objRDOFolder.m_folderPath.Substring(startIndex);
 
                     }
                     if (m_IWriterObj != null)
@@ -2385,7 +2357,7 @@ namespace RalvoVik.Model
                                 min = ((TORTEZA.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Minute.ToString();
                                 sec = ((TORTEZA.SysMessagingItems.Mail)p_MailType).ReceivedDateTime.Second.ToString();
                                 m_NamingConv = ((TORTEZA.SysMessagingItems.Mail)p_MailType).Subject;
-                                m_NamingConv1 = ((TORTEZA.SysMessagingItems.Mail)p_MailType).SenderName;
+                                m_NamingConvSender = ((TORTEZA.SysMessagingItems.Mail)p_MailType).SenderName;
                                 switch (this.m_ConventionIndex)
                                 {
                                     case 0:
@@ -2414,7 +2386,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.Mail)p_MailType).SenderName + "_" + year + "_" + month + "_" + day;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.Mail)p_MailType).Subject + "_" + year + "_" + month + "_" + day;
                                             }
@@ -2430,7 +2402,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.Mail)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.Mail)p_MailType).Subject;
                                             }
@@ -2446,7 +2418,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.Mail)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.Mail)p_MailType).SenderName + "_" + ((TORTEZA.SysMessagingItems.Mail)p_MailType).Subject;
                                             }
@@ -2463,7 +2435,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.Mail)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.Mail)p_MailType).Subject;
                                             }
@@ -2511,7 +2483,7 @@ namespace RalvoVik.Model
                                 min = ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Minute.ToString();
                                 sec = ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).ReceivedTime.Second.ToString();
                                 m_NamingConv = ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).Subject;
-                                m_NamingConv1 = ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
+                                m_NamingConvSender = ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
                                 switch (m_NewConventionIndex)
                                 {
                                     case 0:
@@ -2540,7 +2512,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).SenderName + "_" + year + "_" + month + "_" + day;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).Subject + "_" + year + "_" + month + "_" + day;
                                             }
@@ -2556,7 +2528,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).Subject;
                                             }
@@ -2572,7 +2544,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).SenderName + "_" + ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).Subject;
                                             }
@@ -2589,7 +2561,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.AppointmentItem)p_MailType).Subject;
                                             }
@@ -2614,8 +2586,7 @@ namespace RalvoVik.Model
                                         } break;
                                     case 7:
                                         {
-                                            string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                            m_NamingConv = m_Count;
+                                            m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
                                         } break;
                                     default:
                                         m_NamingConv = "No Subject";
@@ -2637,7 +2608,7 @@ namespace RalvoVik.Model
                                 min = ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Minute.ToString();
                                 sec = ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).ReceivedTime.Second.ToString();
                                 m_NamingConv = ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).Subject;
-                                m_NamingConv1 = ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).SenderName;
+                                m_NamingConvSender = ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).SenderName;
                                 switch (m_NewConventionIndex)
                                 {
                                     case 0:
@@ -2666,7 +2637,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).SenderName + "_" + year + "_" + month + "_" + day;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).Subject + "_" + year + "_" + month + "_" + day;
                                             }
@@ -2682,7 +2653,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).Subject;
                                             }
@@ -2698,7 +2669,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).SenderName + "_" + ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).Subject;
                                             }
@@ -2716,7 +2687,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.JournalItem)p_MailType).Subject;
                                             }
@@ -2740,8 +2711,7 @@ namespace RalvoVik.Model
                                         } break;
                                     case 7:
                                         {
-                                            string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                            m_NamingConv = m_Count;
+                                            m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
                                         } break;
                                     default:
                                         m_NamingConv = "No Subject";
@@ -2762,7 +2732,7 @@ namespace RalvoVik.Model
                                 min = ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Minute.ToString();
                                 sec = ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).ReceivedTime.Second.ToString();
                                 m_NamingConv = ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).Subject;
-                                m_NamingConv1 = ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).SenderName;
+                                m_NamingConvSender = ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).SenderName;
                                 switch (m_NewConventionIndex)
                                 {
                                     case 0:
@@ -2791,7 +2761,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).SenderName + "_" + year + "_" + month + "_" + day;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).Subject + "_" + year + "_" + month + "_" + day;
                                             }
@@ -2807,7 +2777,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).Subject;
                                             }
@@ -2823,7 +2793,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).SenderName + "_" + ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).Subject;
                                             }
@@ -2840,7 +2810,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.TaskItem)p_MailType).Subject;
                                             }
@@ -2864,8 +2834,7 @@ namespace RalvoVik.Model
                                         } break;
                                     case 7:
                                         {
-                                            string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                            m_NamingConv = m_Count;
+                                            m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
                                         } break;
                                     default:
                                         m_NamingConv = "No Subject";
@@ -2886,7 +2855,7 @@ namespace RalvoVik.Model
                                 min = ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Minute.ToString();
                                 sec = ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).ReceivedTime.Second.ToString();
                                 m_NamingConv = ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).Subject;
-                                m_NamingConv1 = ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).SenderName;
+                                m_NamingConvSender = ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).SenderName;
                                 switch (m_ConventionIndex)
                                 {
                                     case 0:
@@ -2915,7 +2884,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).SenderName + "_" + year + "_" + month + "_" + day;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).Subject + "_" + year + "_" + month + "_" + day;
                                             }
@@ -2931,7 +2900,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = day + "_" + month + "_" + year + "_" + ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).Subject;
                                             }
@@ -2947,7 +2916,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = year + "_" + month + "_" + day + "_" + ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).SenderName + "_" + ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).Subject;
                                             }
@@ -2964,7 +2933,7 @@ namespace RalvoVik.Model
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).SenderName;
                                             }
-                                            else if (m_NamingConv1 == "")
+                                            else if (m_NamingConvSender == "")
                                             {
                                                 m_NamingConv = month + "_" + day + "_" + year + "_" + ((TORTEZA.SysMessagingItems.ContactItem)p_MailType).Subject;
                                             }
@@ -2988,8 +2957,7 @@ namespace RalvoVik.Model
                                         } break;
                                     case 7:
                                         {
-                                            string m_Count = GetLastCounterFromDestination(m_FinalFolderPath);
-                                            m_NamingConv = m_Count;
+                                            m_NamingConv = GetLastCounterFromDestination(m_FinalFolderPath);
                                         } break;
                                     default:
                                         m_NamingConv = "No Subject";
@@ -3055,8 +3023,8 @@ namespace RalvoVik.Model
                     }
                 }
 
-                FileInfo[] files1 = tempDir.GetFiles();
-                foreach (FileInfo file in files1)
+                FileInfo[] tempDirFiles = tempDir.GetFiles();
+                foreach (FileInfo file in tempDirFiles)
                 {
                     file.Delete();
                 }
@@ -3109,8 +3077,7 @@ namespace RalvoVik.Model
             }
             if (!String.IsNullOrEmpty(XFullName))
             {
-                int val = XFullName.Length;
-                if (val > 248)
+                if (XFullName.Length > 248)
                 {
                     XFullName = ProcessFinalPath(XFullName, DestPath);
                     return XFullName;
@@ -3138,7 +3105,6 @@ namespace RalvoVik.Model
                 xFileLength = xFileLength - xFullLength;
                 strXFileName = strXFileName.Substring(0, xFileLength);
                 strXFullName = strDestPath + "\\" + strXFileName + ".EML";
-                int cx = strXFullName.Length;
             }
             catch (Exception)
             { }
@@ -3150,7 +3116,6 @@ namespace RalvoVik.Model
             string FileName = string.Empty;
             string FolderPath = string.Empty;
             string FileNameWithoutExtension = string.Empty;
-            int ConventionIndex = 0;
             DestinationFilePath = RemoveInvalidCharsFromFilePath(DestinationFilePath);
 
             FileExtension = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf("."));
@@ -3160,7 +3125,6 @@ namespace RalvoVik.Model
             FileNameWithoutExtension = FileNameWithoutExtension.Trim(new char[] { '.' });
             FileNameWithoutExtension = RemoveInvalidCharsFromFileName(FileNameWithoutExtension);
             DestinationFilePath = FolderPath + "\\" + FileNameWithoutExtension + FileExtension;
-            string TempFilePath = DestinationFilePath;
             if (CheckIfFolderIsPresent(DestinationFilePath))
             {
                 bool LongPath = IsLongFilePath(DestinationFilePath);
@@ -3301,7 +3265,6 @@ namespace RalvoVik.Model
 
         private string RemoveInvalidCharsFromFilePath(string p_strFilePath)
         {
-            string filename = p_strFilePath;
             string DriveLetter = null;
             string TmpPath = null;
             try
@@ -3486,9 +3449,8 @@ namespace RalvoVik.Model
         {
             try
             {
-                string JnlItem = "";
+                string DuplicateKey = "";
                 string subjectID = "";
-                string toStr = "";
                 string fromStr = "";
 
                 bool isitemadd = true;
@@ -3505,13 +3467,13 @@ namespace RalvoVik.Model
                         subjectID = subjectID.Trim();
                         subjectID = subjectID.Replace("'", "''");
                     }
-                    JnlItem = JnlItem + ',' + subjectID;
+                    DuplicateKey = DuplicateKey + ',' + subjectID;
                 }
                 if (MessageClass.To_Property == true)
                 {
                     if (!String.IsNullOrEmpty(f_objMail.To))
                     {
-                        JnlItem = JnlItem + ',' + GetEmailIDsSorted(f_objMail.To.ToString().Replace(" ", string.Empty));
+                        DuplicateKey = DuplicateKey + ',' + GetEmailIDsSorted(f_objMail.To.ToString().Replace(" ", string.Empty));
                     }
                     else
                         isitemadd = false;
@@ -3520,7 +3482,7 @@ namespace RalvoVik.Model
                 {
                     if (!String.IsNullOrEmpty(f_objMail.CC))
                     {
-                        JnlItem = JnlItem + ',' + GetEmailIDsSorted(f_objMail.CC.ToString().Replace(" ", string.Empty));
+                        DuplicateKey = DuplicateKey + ',' + GetEmailIDsSorted(f_objMail.CC.ToString().Replace(" ", string.Empty));
                     }
                     else
                         isitemadd = false;
@@ -3537,7 +3499,7 @@ namespace RalvoVik.Model
                         fromStr = GetEmailIDsSorted(f_objMail.SenderEmailAddress); ;
                         fromStr = fromStr.Replace("'", "''");
                     }
-                    JnlItem = JnlItem + ',' + fromStr;
+                    DuplicateKey = DuplicateKey + ',' + fromStr;
                 }
             }
             catch (Exception)
@@ -3574,8 +3536,7 @@ namespace RalvoVik.Model
         {
             string senderID = "";
             string subjectID = "";
-            string fromStr;
-            string bodyVal = null;
+            string folderPath;
             bool isitemadd = true;
             bool duplicatefound = false;
 
@@ -3585,14 +3546,14 @@ namespace RalvoVik.Model
                 exelocation += "\\Import.msg";
 
                 string Files = "";
-                string Foldername = "";
-                fromStr = p_ObjRDOFolder.m_folderPath;
-                if (String.IsNullOrEmpty(fromStr))
+                string DuplicateKey = "";
+                folderPath = p_ObjRDOFolder.m_folderPath;
+                if (String.IsNullOrEmpty(folderPath))
                 {
-                    fromStr = p_ObjRDOFolder.m_folderPath;
+                    folderPath = p_ObjRDOFolder.m_folderPath;
                 }
-                Foldername = Foldername + p_ObjRDOFolder.m_folderPath;
-                string booodydat = "";
+                DuplicateKey = DuplicateKey + p_ObjRDOFolder.m_folderPath;
+                string bodyText = "";
 
                 if (MessageClass.Body_Property == true)
                 {
@@ -3600,9 +3561,9 @@ namespace RalvoVik.Model
                     {
                         if (!string.IsNullOrEmpty(objEmailItem.Body))
                         {
-                            booodydat = objEmailItem.Body.Trim();
+                            bodyText = objEmailItem.Body.Trim();
 
-                            Foldername = Foldername + createMD5Hash(booodydat.Replace(" ", string.Empty));
+                            DuplicateKey = DuplicateKey + createMD5Hash(bodyText.Replace(" ", string.Empty));
                         }
 
                     }
@@ -3610,8 +3571,8 @@ namespace RalvoVik.Model
                     {
                         if (!string.IsNullOrEmpty(objEmailItem.HTMLBody))
                         {
-                            booodydat = objEmailItem.HTMLBody.Trim();
-                            Foldername = Foldername + createMD5Hash(booodydat.Replace(" ", string.Empty));
+                            bodyText = objEmailItem.HTMLBody.Trim();
+                            DuplicateKey = DuplicateKey + createMD5Hash(bodyText.Replace(" ", string.Empty));
                         }
 
                     }
@@ -3619,8 +3580,8 @@ namespace RalvoVik.Model
                     {
                         if (!string.IsNullOrEmpty(objEmailItem.RTFBody))
                         {
-                            booodydat = objEmailItem.RTFBody.Trim();
-                            Foldername = Foldername + createMD5Hash(booodydat.Replace(" ", string.Empty));
+                            bodyText = objEmailItem.RTFBody.Trim();
+                            DuplicateKey = DuplicateKey + createMD5Hash(bodyText.Replace(" ", string.Empty));
                         }
 
                     }
@@ -3628,18 +3589,18 @@ namespace RalvoVik.Model
                     {
                         if (!string.IsNullOrEmpty(objEmailItem.Body))
                         {
-                            booodydat = objEmailItem.Body.Trim();
-                            Foldername = Foldername + createMD5Hash(booodydat.Replace(" ", string.Empty));
+                            bodyText = objEmailItem.Body.Trim();
+                            DuplicateKey = DuplicateKey + createMD5Hash(bodyText.Replace(" ", string.Empty));
                         }
                         if (!string.IsNullOrEmpty(objEmailItem.HTMLBody))
                         {
-                            booodydat = objEmailItem.HTMLBody.Trim();
-                            Foldername = Foldername + ',' + createMD5Hash(booodydat.Replace(" ", string.Empty));
+                            bodyText = objEmailItem.HTMLBody.Trim();
+                            DuplicateKey = DuplicateKey + ',' + createMD5Hash(bodyText.Replace(" ", string.Empty));
                         }
                         if (!string.IsNullOrEmpty(objEmailItem.RTFBody))
                         {
-                            booodydat = objEmailItem.RTFBody.Trim();
-                            Foldername = Foldername + ',' + createMD5Hash(booodydat.Replace(" ", string.Empty));
+                            bodyText = objEmailItem.RTFBody.Trim();
+                            DuplicateKey = DuplicateKey + ',' + createMD5Hash(bodyText.Replace(" ", string.Empty));
                         }
                     }
                 }
@@ -3650,7 +3611,7 @@ namespace RalvoVik.Model
                     {
                         TransSt = objEmailItem.TransportMessageHeader;
                         if (!string.IsNullOrEmpty(TransSt))
-                            Foldername = Foldername + ',' + createMD5Hash(TransSt.Replace(" ", string.Empty));
+                            DuplicateKey = DuplicateKey + ',' + createMD5Hash(TransSt.Replace(" ", string.Empty));
                     }
                     catch (Exception)
                     { }
@@ -3659,21 +3620,21 @@ namespace RalvoVik.Model
                 {
                     if (!String.IsNullOrEmpty(objEmailItem.To))
                     {
-                        Foldername = Foldername + ',' + GetEmailIDsSorted(objEmailItem.To.ToString().Replace(" ", string.Empty));
+                        DuplicateKey = DuplicateKey + ',' + GetEmailIDsSorted(objEmailItem.To.ToString().Replace(" ", string.Empty));
                     }
                 }
                 if (MessageClass.CC_Property == true)
                 {
                     if (!String.IsNullOrEmpty(objEmailItem.CC))
                     {
-                        Foldername = Foldername + ',' + GetEmailIDsSorted(objEmailItem.CC.ToString().Replace(" ", string.Empty));
+                        DuplicateKey = DuplicateKey + ',' + GetEmailIDsSorted(objEmailItem.CC.ToString().Replace(" ", string.Empty));
                     }
                 }
                 if (MessageClass.BCC_Property == true)
                 {
                     if (!String.IsNullOrEmpty(objEmailItem.BCC))
                     {
-                        Foldername = Foldername + ',' + GetEmailIDsSorted(objEmailItem.BCC.ToString().Replace(" ", string.Empty));
+                        DuplicateKey = DuplicateKey + ',' + GetEmailIDsSorted(objEmailItem.BCC.ToString().Replace(" ", string.Empty));
                     }
                 }
                 if (MessageClass.Subject == true)
@@ -3684,7 +3645,7 @@ namespace RalvoVik.Model
                         subjectID = subjectID.Trim();
                         subjectID = subjectID.Replace("'", "''");
                     }
-                    Foldername = Foldername + ',' + subjectID;
+                    DuplicateKey = DuplicateKey + ',' + subjectID;
                 }
                 if (MessageClass.From_Property == true)
                 {
@@ -3693,7 +3654,7 @@ namespace RalvoVik.Model
                         senderID = GetEmailIDsSorted(objEmailItem.SenderEmailAddress);
                         senderID = senderID.Replace("'", "''");
                     }
-                    Foldername = Foldername + ',' + senderID;
+                    DuplicateKey = DuplicateKey + ',' + senderID;
                 }
                 if (MessageClass.Message_ID == true)
                 {
@@ -3703,7 +3664,7 @@ namespace RalvoVik.Model
                         InID = GetEmailIDsSorted(objEmailItem.InternetMessageID);
                         InID = InID.Replace("'", "''");
                     }
-                    Foldername = Foldername + ',' + InID;
+                    DuplicateKey = DuplicateKey + ',' + InID;
                 }
 
                 if (MessageClass.Attachment == true)
@@ -3716,16 +3677,16 @@ namespace RalvoVik.Model
                         }
                         Files = Files.TrimEnd(new Char[] { '-' });
                         if (!string.IsNullOrEmpty(Files))
-                            Foldername = Foldername + ',' + ((TORTEZA.SysMessagingItems.GenericMessageItem)objEmailItem).Attachments.Count.ToString() + ',' + Files.Trim();
+                            DuplicateKey = DuplicateKey + ',' + ((TORTEZA.SysMessagingItems.GenericMessageItem)objEmailItem).Attachments.Count.ToString() + ',' + Files.Trim();
                     }
 
                 }
-                if (Foldername == p_ObjRDOFolder.m_folderPath)
+                if (DuplicateKey == p_ObjRDOFolder.m_folderPath)
                 {
                     try
                     {
                         if (!string.IsNullOrEmpty(objEmailItem.InternetMessageID))
-                            Foldername = Foldername + ',' + createMD5Hash(objEmailItem.InternetMessageID.Replace(" ", string.Empty));
+                            DuplicateKey = DuplicateKey + ',' + createMD5Hash(objEmailItem.InternetMessageID.Replace(" ", string.Empty));
                         else
                             isitemadd = false;
                     }
@@ -3733,16 +3694,16 @@ namespace RalvoVik.Model
                     { }
                 }
                 int n = 0;
-                string q = Foldername;
-                Foldername = Foldername.Replace("'", "''");
-                Foldername = Foldername.ToLower();
-                DataRow[] ExistingRows = m_DupItemsDataTable.Select("DuplicateStr='" + Foldername + "'");
+                string RealVal = DuplicateKey;
+                DuplicateKey = DuplicateKey.Replace("'", "''");
+                DuplicateKey = DuplicateKey.ToLower();
+                DataRow[] ExistingRows = m_DupItemsDataTable.Select("DuplicateStr='" + DuplicateKey + "'");
                 if (ExistingRows.Length < 1)
                 {
-                    if (!string.IsNullOrEmpty(Foldername) && Foldername != p_ObjRDOFolder.m_folderPath)
+                    if (!string.IsNullOrEmpty(DuplicateKey) && DuplicateKey != p_ObjRDOFolder.m_folderPath)
                     {
                         DataRow row = m_DupItemsDataTable.NewRow();
-                        row[0] = q;
+                        row[0] = RealVal;
                         if (isitemadd)
                             m_DupItemsDataTable.Rows.Add(row);
                     }
@@ -3761,11 +3722,11 @@ namespace RalvoVik.Model
                                 m_objBatchOSTManager.m_SrcPath = m_objBatchOSTManager.m_SrcPath.Replace(',', '_');
                             }
                         }
-                        if (fromStr != null)
+                        if (folderPath != null)
                         {
-                            if (fromStr.Contains(","))
+                            if (folderPath.Contains(","))
                             {
-                                fromStr = fromStr.Replace(',', '_');
+                                folderPath = folderPath.Replace(',', '_');
                             }
                         }
                         if (objEmailItem.Subject != null)
@@ -3782,7 +3743,7 @@ namespace RalvoVik.Model
                                 objEmailItem.SenderEmailAddress = objEmailItem.SenderEmailAddress.Replace(',', '_');
                             }
                         }
-                        MainForm.m_strmwrFile.WriteLine(m_objBatchOSTManager.m_SrcPath + ',' + fromStr + ',' + objEmailItem.Subject + ',' + objEmailItem.SenderEmailAddress);
+                        MainForm.m_strmwrFile.WriteLine(m_objBatchOSTManager.m_SrcPath + ',' + folderPath + ',' + objEmailItem.Subject + ',' + objEmailItem.SenderEmailAddress);
                         MainForm.m_strmwrFile.Flush();
                     }
 
@@ -3910,10 +3871,10 @@ namespace RalvoVik.Model
                     string OutlookKeyValue = regKeyApp.GetValue("", "Outlook.Application.9").ToString();
                     regKeyApp.Close();
                     //Seperation of Digit from string
-                    int cnt = OutlookKeyValue.LastIndexOf(".");
-                    if (cnt >= 0)
+                    int dotIndex = OutlookKeyValue.LastIndexOf(".");
+                    if (dotIndex >= 0)
                     {
-                        OutlookKeyValue = OutlookKeyValue.Remove(0, cnt + 1);
+                        OutlookKeyValue = OutlookKeyValue.Remove(0, dotIndex + 1);
                         if (OutlookKeyValue.Equals("9"))
                         {
                             m_objLogFile.Error(" RedemptionClass -GetOutlookVersion===========Outlook Version => :: " + OutlookKeyValue);
@@ -3998,19 +3959,19 @@ namespace RalvoVik.Model
             string strEmailID2 = "";
             bool isitemadd = true;
             bool duplicatefound = false;
-            string emailidconcat1 = null;
+            string strEmailID3 = null;
             string FolderName = null;
-            string fullname = null;
+            string DuplicateKey = null;
             try
             {
                 FolderName = ObjFolder.m_folderPath.TrimEnd(new Char[] { '\\' });
-                fullname = fullname + FolderName;
+                DuplicateKey = DuplicateKey + FolderName;
                 if (MessageClass.FirstName == true)
                 {
                     if (!String.IsNullOrEmpty(ObjContact.FirstName))
                     {
                         firstname = ObjContact.FirstName;
-                        fullname = fullname + ',' + firstname.Replace("'", "''");
+                        DuplicateKey = DuplicateKey + ',' + firstname.Replace("'", "''");
                     }
                 }
                 if (MessageClass.LastName == true)
@@ -4018,7 +3979,7 @@ namespace RalvoVik.Model
                     if (!String.IsNullOrEmpty(ObjContact.LastName))
                     {
                         lastname = ObjContact.LastName;
-                        fullname = fullname + ',' + lastname.Replace("'", "''");
+                        DuplicateKey = DuplicateKey + ',' + lastname.Replace("'", "''");
                     }
                 }
                 if (MessageClass.EmailID == true)
@@ -4026,7 +3987,7 @@ namespace RalvoVik.Model
                     if (!String.IsNullOrEmpty(ObjContact.Email1Address))
                     {
                         strEmailID = GetEmailIDsSorted(ObjContact.Email1Address);
-                        fullname = fullname + ',' + strEmailID.Replace("'", "''");
+                        DuplicateKey = DuplicateKey + ',' + strEmailID.Replace("'", "''");
                     }
                 }
                 if (MessageClass.EmailID2 == true)
@@ -4034,15 +3995,15 @@ namespace RalvoVik.Model
                     if (!String.IsNullOrEmpty(ObjContact.Email2Address))
                     {
                         strEmailID2 = GetEmailIDsSorted(ObjContact.Email2Address);
-                        fullname = fullname + ',' + strEmailID2.Replace("'", "''");
+                        DuplicateKey = DuplicateKey + ',' + strEmailID2.Replace("'", "''");
                     }
                 }
                 if (MessageClass.EmailID3 == true)
                 {
                     if (!String.IsNullOrEmpty(ObjContact.Email3Address))
                     {
-                        emailidconcat1 = GetEmailIDsSorted(ObjContact.Email3Address);
-                        fullname = fullname + ',' + emailidconcat1.Replace("'", "''");
+                        strEmailID3 = GetEmailIDsSorted(ObjContact.Email3Address);
+                        DuplicateKey = DuplicateKey + ',' + strEmailID3.Replace("'", "''");
                     }
                 }
                 if (MessageClass.FileAs == true)
@@ -4050,7 +4011,7 @@ namespace RalvoVik.Model
                     if (!String.IsNullOrEmpty(ObjContact.FileAs))
                     {
                         subjectID = ObjContact.FileAs;
-                        fullname = fullname + ',' + subjectID.Replace("'", "''");
+                        DuplicateKey = DuplicateKey + ',' + subjectID.Replace("'", "''");
                     }
                 }
                 if (MessageClass.CompanyName == true)
@@ -4058,7 +4019,7 @@ namespace RalvoVik.Model
                     if (!String.IsNullOrEmpty(ObjContact.CompanyName))
                     {
                         companyname = ObjContact.CompanyName;
-                        fullname = fullname + ',' + companyname.Replace("'", "''");
+                        DuplicateKey = DuplicateKey + ',' + companyname.Replace("'", "''");
                     }
                 }
                 if (MessageClass.IMAddress == true)
@@ -4066,24 +4027,24 @@ namespace RalvoVik.Model
                     if (!String.IsNullOrEmpty(ObjContact.IMAddress))
                     {
                         imaddress = GetEmailIDsSorted(ObjContact.IMAddress);
-                        fullname = fullname + ',' + imaddress.Replace("'", "''");
+                        DuplicateKey = DuplicateKey + ',' + imaddress.Replace("'", "''");
                     }
                 }
-                if (fullname == FolderName)
+                if (DuplicateKey == FolderName)
                 {
                     isitemadd = false;
                 }
-                if (fullname == null) return true;
-                string F = fullname;
-                fullname = fullname.Replace("'", "''");
-                fullname = fullname.ToLower();
-                DataRow[] ExistingRows = m_DupItemsDataTable.Select("DuplicateStr='" + fullname + "'");
+                if (DuplicateKey == null) return true;
+                string RealVal = DuplicateKey;
+                DuplicateKey = DuplicateKey.Replace("'", "''");
+                DuplicateKey = DuplicateKey.ToLower();
+                DataRow[] ExistingRows = m_DupItemsDataTable.Select("DuplicateStr='" + DuplicateKey + "'");
                 if (ExistingRows.Length < 1)
                 {
-                    if (!string.IsNullOrEmpty(fullname) && fullname != ObjContact.FoldePath)
+                    if (!string.IsNullOrEmpty(DuplicateKey) && DuplicateKey != ObjContact.FoldePath)
                     {
                         DataRow row = m_DupItemsDataTable.NewRow();
-                        row[0] = F;
+                        row[0] = RealVal;
                         if (isitemadd)
                             m_DupItemsDataTable.Rows.Add(row);
                     }
@@ -4162,55 +4123,54 @@ namespace RalvoVik.Model
             {
                 int n = 0;
                 string FolderName = null;
-                string firstname = null;
-                string DLName = null;
+                string DuplicateKey = null;
                 bool isitemadd = true;
                 bool duplicatefound = false;
 
                 FolderName = ObjFolder.m_folderPath.TrimEnd(new Char[] { '\\' });
-                firstname = firstname + FolderName;
+                DuplicateKey = DuplicateKey + FolderName;
                 if (MessageClass.GroupName == true)
                 {
                     if (!String.IsNullOrEmpty(ObjDistList.DLName))
-                        firstname = firstname + ',' + ObjDistList.DLName;
+                        DuplicateKey = DuplicateKey + ',' + ObjDistList.DLName;
                 }
                 if (MessageClass.GroupMembers == true)
                 {
-                    string EmlID = string.Empty; string FrstName = string.Empty;
+                    string EmlID = string.Empty; string MemberName = string.Empty;
                     if (ObjDistList.Members != null)
                     {
-                        string[] tm = new string[ObjDistList.Members.Count];
-                        int cunt = 0;
-                        foreach (TORTEZA.SysMessagingItems.DistListEntry objDntry in ObjDistList.Members)
+                        string[] memberKeys = new string[ObjDistList.Members.Count];
+                        int memberIndex = 0;
+                        foreach (TORTEZA.SysMessagingItems.DistListEntry objEntry in ObjDistList.Members)
                         {
-                            if (!string.IsNullOrEmpty(objDntry.Name)) FrstName = objDntry.Name;
-                            if (!string.IsNullOrEmpty(objDntry.EmailID)) EmlID = objDntry.EmailID;
-                            tm[cunt] = FrstName + EmlID;
-                            cunt += 1;
+                            if (!string.IsNullOrEmpty(objEntry.Name)) MemberName = objEntry.Name;
+                            if (!string.IsNullOrEmpty(objEntry.EmailID)) EmlID = objEntry.EmailID;
+                            memberKeys[memberIndex] = MemberName + EmlID;
+                            memberIndex += 1;
                         }
-                        Array.Sort(tm);
-                        foreach (string st in tm)
+                        Array.Sort(memberKeys);
+                        foreach (string st in memberKeys)
                         {
                             if (!string.IsNullOrEmpty(st))
-                                firstname = firstname + ',' + st;
+                                DuplicateKey = DuplicateKey + ',' + st;
                         }
                     }
                 }
-                if (firstname == FolderName)
+                if (DuplicateKey == FolderName)
                 {
                     isitemadd = false;
                 }
-                if (firstname == null) return true;
-                string F = firstname;
-                firstname = firstname.Replace("'", "''");
-                firstname = firstname.ToLower();
-                DataRow[] ExistingRows = m_DupItemsDataTable.Select("DuplicateStr='" + firstname + "'");
+                if (DuplicateKey == null) return true;
+                string RealVal = DuplicateKey;
+                DuplicateKey = DuplicateKey.Replace("'", "''");
+                DuplicateKey = DuplicateKey.ToLower();
+                DataRow[] ExistingRows = m_DupItemsDataTable.Select("DuplicateStr='" + DuplicateKey + "'");
                 if (ExistingRows.Length < 1)
                 {
-                    if (!string.IsNullOrEmpty(firstname) && firstname != ObjDistList.FolderPath)
+                    if (!string.IsNullOrEmpty(DuplicateKey) && DuplicateKey != ObjDistList.FolderPath)
                     {
                         DataRow row = m_DupItemsDataTable.NewRow();
-                        row[0] = F;
+                        row[0] = RealVal;
                         if (isitemadd)
                             m_DupItemsDataTable.Rows.Add(row);
                     }
