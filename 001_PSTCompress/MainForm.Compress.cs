@@ -35,7 +35,7 @@ namespace RalvoVik
                 m_objLogFile.Error("To :" + MessageClass.Mail_To.ToString());
                 m_objLogFile.Error("Subject :" + MessageClass.Mail_Subject.ToString());
                 m_objLogFile.Error("Body :" + MessageClass.Mail_body.ToString());
-                m_objLogFile.Error("From :" + MessageClass.Mail_Form.ToString());
+                m_objLogFile.Error("From :" + MessageClass.Mail_From.ToString());
                 m_objLogFile.Error("Cc :" + MessageClass.Mail_CC.ToString());
                 m_objLogFile.Error("Bcc :" + MessageClass.Mail_BCC.ToString());
                 m_objLogFile.Error("Attachment :" + MessageClass.Mail_Attachment.ToString());

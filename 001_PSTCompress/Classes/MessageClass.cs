@@ -85,7 +85,7 @@ namespace RalvoVik.Classes
         internal static bool Mail_Subject = false;
         internal static bool Mail_body = false;
         internal static bool Mail_To = false;
-        internal static bool Mail_Form = false;
+        internal static bool Mail_From = false;
         internal static bool Mail_CC = false;
         internal static bool Mail_Attachment = false;
         internal static bool Mail_InternetMsgId = false;

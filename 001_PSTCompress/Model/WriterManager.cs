@@ -767,7 +767,7 @@ namespace RalvoVik.Model
                 }
                 concatenation = concatenation + toarrval;
             }
-            if (MessageClass.Mail_Form == true)
+            if (MessageClass.Mail_From == true)
             {
                 if (!string.IsNullOrEmpty(p_Mail.SenderEmailAddress))
                 {

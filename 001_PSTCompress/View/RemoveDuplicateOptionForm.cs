@@ -50,7 +50,7 @@ namespace RalvoVik.View
             new Criterion(MAIL, "Mail_Subject", "Subject"),
             new Criterion(MAIL, "Mail_body", "Body"),
             new Criterion(MAIL, "Mail_To", "To"),
-            new Criterion(MAIL, "Mail_Form", "From"),
+            new Criterion(MAIL, "Mail_From", "From"),
             new Criterion(MAIL, "Mail_CC", "Cc"),
             new Criterion(MAIL, "Mail_BCC", "Bcc"),
             new Criterion(MAIL, "Mail_SenderName", "Sender Name"),
